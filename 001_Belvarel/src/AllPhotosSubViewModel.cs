@@ -1,0 +1,19 @@
+using Galnolio.MvvmCross.Core.ViewModels;
+using Galnolio.MvvmCross.Core.Services;
+using Belvarel.DataAccess;
+using Belvarel.Utils;
+using MvvmCross.Core.ViewModels;
+
+namespace Belvarel
+{
+	/// <summary>
+	/// Same behavior as the gallery. With no album selected, Album is null and the repository is
+	/// asked for images with a null album id.
+	/// </summary>
+	public class AllPhotosSubViewModel : PhotoGalleryViewModel
+    {
+		public AllPhotosSubViewModel()
+		{
+		}
+    }
+}

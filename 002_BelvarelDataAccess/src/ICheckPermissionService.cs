@@ -1,0 +1,10 @@
+namespace Belvarel.DataAccess
+{
+    public interface ICheckPermissionService
+    {
+        /// <summary>
+        /// Returns whether media permission was granted.
+        /// </summary>
+        bool RequestMediaPermission();
+    }
+}

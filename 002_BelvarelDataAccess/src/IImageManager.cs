@@ -1,0 +1,7 @@
+namespace Belvarel.DataAccess
+{
+    public interface IImageManager
+    {
+        string Path { get; }
+    }
+}

@@ -1,0 +1,580 @@
+using System;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+
+namespace Com.Zenrirel.Superslim
+{
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']"
+	[global::Android.Runtime.Register ("com/zenrirel/superslim/LayoutState", DoNotGenerateAcw=true)]
+	public partial class LayoutState : global::Java.Lang.Object {
+		/// <summary>
+		/// A JNI field ID stays valid while its class is loaded, so the ID is looked up once and
+		/// cached. Two threads racing on the first lookup both store the same value.
+		/// </summary>
+		static IntPtr isLTR_jfieldId;
+
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/field[@name='isLTR']"
+		[Register ("isLTR")]
+		public bool IsLTR {
+			get {
+				if (isLTR_jfieldId == IntPtr.Zero)
+					isLTR_jfieldId = JNIEnv.GetFieldID (class_ref, "isLTR", "Z");
+				// The value is read from the Java object on every access and no copy is kept on
+				// the managed side, so a change made by Java shows on the next read.
+				return JNIEnv.GetBooleanField (Handle, isLTR_jfieldId);
+			}
+			set {
+				if (isLTR_jfieldId == IntPtr.Zero)
+					isLTR_jfieldId = JNIEnv.GetFieldID (class_ref, "isLTR", "Z");
+				try {
+					JNIEnv.SetField (Handle, isLTR_jfieldId, value);
+				} finally {
+				}
+			}
+		}
+
+		static IntPtr recycler_jfieldId;
+
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/field[@name='recycler']"
+		[Register ("recycler")]
+		public unsafe global::AndroidX.RecyclerView.Widget.RecyclerView.Recycler Recycler {
+			get {
+				if (recycler_jfieldId == IntPtr.Zero)
+					recycler_jfieldId = JNIEnv.GetFieldID (class_ref, "recycler", "Landroid/support/v7/widget/RecyclerView$Recycler;");
+				IntPtr __ret = JNIEnv.GetObjectField (Handle, recycler_jfieldId);
+				// TransferLocalRef gives the wrapper ownership of the local reference returned by
+				// GetObjectField. Repeated reads therefore do not pile up local references.
+				return global::Java.Lang.Object.GetObject<global::AndroidX.RecyclerView.Widget.RecyclerView.Recycler> (__ret, JniHandleOwnership.TransferLocalRef);
+			}
+			set {
+				if (recycler_jfieldId == IntPtr.Zero)
+					recycler_jfieldId = JNIEnv.GetFieldID (class_ref, "recycler", "Landroid/support/v7/widget/RecyclerView$Recycler;");
+				// ToLocalJniHandle makes a temporary local reference, and once SetField stores the
+				// object the Java field holds its own reference to it. The finally block deletes
+				// the temporary whether or not SetField throws.
+				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
+				try {
+					JNIEnv.SetField (Handle, recycler_jfieldId, native_value);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_value);
+				}
+			}
+		}
+
+		static IntPtr viewCache_jfieldId;
+
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/field[@name='viewCache']"
+		[Register ("viewCache")]
+		public unsafe global::Android.Util.SparseArray ViewCache {
+			get {
+				if (viewCache_jfieldId == IntPtr.Zero)
+					viewCache_jfieldId = JNIEnv.GetFieldID (class_ref, "viewCache", "Landroid/util/SparseArray;");
+				IntPtr __ret = JNIEnv.GetObjectField (Handle, viewCache_jfieldId);
+				return global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (__ret, JniHandleOwnership.TransferLocalRef);
+			}
+			set {
+				if (viewCache_jfieldId == IntPtr.Zero)
+					viewCache_jfieldId = JNIEnv.GetFieldID (class_ref, "viewCache", "Landroid/util/SparseArray;");
+				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
+				try {
+					JNIEnv.SetField (Handle, viewCache_jfieldId, native_value);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_value);
+				}
+			}
+		}
+
+		internal static IntPtr class_ref {
+			get {
+				// On first use FindClass stores the class reference in java_class_handle. Every
+				// field and method ID of LayoutState is resolved against this class.
+				return JNIEnv.FindClass ("com/zenrirel/superslim/LayoutState", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (LayoutState); }
+		}
+
+		/// <summary>
+		/// The runtime uses this constructor to wrap an existing Java LayoutState. The transfer
+		/// argument says whether the wrapper takes ownership of javaReference.
+		/// </summary>
+		protected LayoutState (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static IntPtr java_class_handle;
+		static IntPtr id_ctor_Landroid_support_v7_widget_RecyclerView_LayoutManager_Landroid_support_v7_widget_RecyclerView_Recycler_Landroid_support_v7_widget_RecyclerView_State_;
+
+		/// <summary>
+		/// The delegate is held in a static field so it stays reachable while Java may call through
+		/// the native entry made from it. It is created once, on the first request.
+		/// </summary>
+		static Delegate cb_getRecyclerState;
+#pragma warning disable 649
+		static IntPtr id_getRecyclerState;
+#pragma warning restore 649
+
+		/// <summary>
+		/// The Register attribute on RecyclerState names this method as its handler. The runtime
+		/// calls it by that name when binding the Java method to managed code, so the name and the
+		/// Register string must change together.
+		/// </summary>
+		static Delegate GetGetRecyclerStateHandler ()
+		{
+			if (cb_getRecyclerState == null)
+				cb_getRecyclerState = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr>) n_GetRecyclerState);
+			return cb_getRecyclerState;
+		}
+
+		static IntPtr n_GetRecyclerState (IntPtr jnienv, IntPtr native__this)
+		{
+			// Arguments from Java belong to the JNI call frame. The wrapper is made with
+			// DoNotTransfer, and no reference is deleted here.
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			// The returned handle is a new local reference that Java receives as the method
+			// result.
+			return JNIEnv.ToLocalJniHandle (__this.RecyclerState);
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/method[@name='getRecyclerState' and count(parameter)=0]"
+		public virtual unsafe global::AndroidX.RecyclerView.Widget.RecyclerView.State RecyclerState {
+			[Register ("getRecyclerState", "()Landroidx/recyclerview/widget/RecyclerView$State;", "GetGetRecyclerStateHandler")]
+			get {
+				if (id_getRecyclerState == IntPtr.Zero)
+					id_getRecyclerState = JNIEnv.GetMethodID (class_ref, "getRecyclerState", "()Landroidx/recyclerview/widget/RecyclerView$State;");
+
+				try {
+					// A managed subclass that overrides this property is reached from Java through
+					// n_GetRecyclerState. A virtual JNI call from such a subclass would re-enter
+					// its own override and recurse. So only an exact LayoutState calls virtually,
+					// and any other type calls the Java method nonvirtually on ThresholdClass.
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::AndroidX.RecyclerView.Widget.RecyclerView.State> (JNIEnv.CallObjectMethod  (Handle, id_getRecyclerState), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::AndroidX.RecyclerView.Widget.RecyclerView.State> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getRecyclerState", "()Landroidx/recyclerview/widget/RecyclerView$State;")), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
+			}
+		}
+
+		static Delegate cb_cacheView_ILandroid_view_View_;
+#pragma warning disable 649
+		static IntPtr id_cacheView_ILandroid_view_View_;
+#pragma warning restore 649
+
+		static Delegate GetCacheView_ILandroid_view_View_Handler ()
+		{
+			if (cb_cacheView_ILandroid_view_View_ == null)
+				cb_cacheView_ILandroid_view_View_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, int, IntPtr>) n_CacheView_ILandroid_view_View_);
+			return cb_cacheView_ILandroid_view_View_;
+		}
+
+		/// <summary>
+		/// This forwards Java cacheView(int, View) to the managed CacheView. The index p0 passes
+		/// through unchanged, and the view wrapper is borrowed from the call frame.
+		/// </summary>
+		static void n_CacheView_ILandroid_view_View_ (IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p1 = global::Java.Lang.Object.GetObject<global::Android.Views.View> (native_p1, JniHandleOwnership.DoNotTransfer);
+			__this.CacheView (p0, p1);
+		}
+
+		static Delegate cb_decacheView_I;
+#pragma warning disable 649
+		static IntPtr id_decacheView_I;
+#pragma warning restore 649
+
+		static Delegate GetDecacheView_IHandler ()
+		{
+			if (cb_decacheView_I == null)
+				cb_decacheView_I = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, int>) n_DecacheView_I);
+			return cb_decacheView_I;
+		}
+
+		static void n_DecacheView_I (IntPtr jnienv, IntPtr native__this, int p0)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			// The index from Java is passed to DecacheView unchanged. There is no return value, so
+			// no reference goes back to Java.
+			__this.DecacheView (p0);
+		}
+
+		static Delegate cb_getCachedView_I;
+#pragma warning disable 649
+		static IntPtr id_getCachedView_I;
+#pragma warning restore 649
+
+		static Delegate GetGetCachedView_IHandler ()
+		{
+			if (cb_getCachedView_I == null)
+				cb_getCachedView_I = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr>) n_GetCachedView_I);
+			return cb_getCachedView_I;
+		}
+
+		static IntPtr n_GetCachedView_I (IntPtr jnienv, IntPtr native__this, int p0)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			// The view returned by GetCachedView goes back to Java as a new local reference, not
+			// as the wrapper's own handle.
+			return JNIEnv.ToLocalJniHandle (__this.GetCachedView (p0));
+		}
+
+		static Delegate cb_getView_I;
+#pragma warning disable 649
+		static IntPtr id_getView_I;
+#pragma warning restore 649
+
+		static Delegate GetGetView_IHandler ()
+		{
+			if (cb_getView_I == null)
+				cb_getView_I = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr>) n_GetView_I);
+			return cb_getView_I;
+		}
+
+		static IntPtr n_GetView_I (IntPtr jnienv, IntPtr native__this, int p0)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.ToLocalJniHandle (__this.GetView (p0));
+		}
+
+		static Delegate cb_recycleCache;
+#pragma warning disable 649
+		static IntPtr id_recycleCache;
+#pragma warning restore 649
+
+		static Delegate GetRecycleCacheHandler ()
+		{
+			if (cb_recycleCache == null)
+				cb_recycleCache = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_RecycleCache);
+			return cb_recycleCache;
+		}
+
+		static void n_RecycleCache (IntPtr jnienv, IntPtr native__this)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			// Java recycleCache() lands here, so a managed override of RecycleCache runs when Java
+			// calls it.
+			__this.RecycleCache ();
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/method[@name='recycleCache' and count(parameter)=0]"
+		[Register ("recycleCache", "()V", "GetRecycleCacheHandler")]
+		public virtual unsafe void RecycleCache ()
+		{
+			if (id_recycleCache == IntPtr.Zero)
+				id_recycleCache = JNIEnv.GetMethodID (class_ref, "recycleCache", "()V");
+			try {
+
+				// This uses the same dispatch rule as RecyclerState. A virtual call from a managed
+				// subclass would come back through n_RecycleCache into the override, so subclasses
+				// call the Java implementation nonvirtually.
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_recycleCache);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "recycleCache", "()V"));
+			} finally {
+			}
+		}
+
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/class[@name='View']"
+		[global::Android.Runtime.Register ("com/zenrirel/superslim/LayoutState$View", DoNotGenerateAcw=true)]
+		public class View : global::Java.Lang.Object {
+			/// <summary>
+			/// The Java field is named view. The property is called ViewProperty because a C#
+			/// member may not share the name of its enclosing type View.
+			/// </summary>
+			static IntPtr view_jfieldId;
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/class[@name='View']/field[@name='view']"
+			[Register ("view")]
+			public unsafe global::Android.Views.View ViewProperty {
+				get {
+					if (view_jfieldId == IntPtr.Zero)
+						view_jfieldId = JNIEnv.GetFieldID (class_ref, "view", "Landroid/view/View;");
+					IntPtr __ret = JNIEnv.GetObjectField (Handle, view_jfieldId);
+					return global::Java.Lang.Object.GetObject<global::Android.Views.View> (__ret, JniHandleOwnership.TransferLocalRef);
+				}
+				set {
+					if (view_jfieldId == IntPtr.Zero)
+						view_jfieldId = JNIEnv.GetFieldID (class_ref, "view", "Landroid/view/View;");
+					IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
+					try {
+						JNIEnv.SetField (Handle, view_jfieldId, native_value);
+					} finally {
+						JNIEnv.DeleteLocalRef (native_value);
+					}
+				}
+			}
+
+			static IntPtr wasCached_jfieldId;
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/class[@name='View']/field[@name='wasCached']"
+			[Register ("wasCached")]
+			public bool WasCached {
+				get {
+					if (wasCached_jfieldId == IntPtr.Zero)
+						wasCached_jfieldId = JNIEnv.GetFieldID (class_ref, "wasCached", "Z");
+					// "Z" is the JNI signature for boolean, so this read and the write below go
+					// straight to the Java field on the nested View object.
+					return JNIEnv.GetBooleanField (Handle, wasCached_jfieldId);
+				}
+				set {
+					if (wasCached_jfieldId == IntPtr.Zero)
+						wasCached_jfieldId = JNIEnv.GetFieldID (class_ref, "wasCached", "Z");
+					try {
+						JNIEnv.SetField (Handle, wasCached_jfieldId, value);
+					} finally {
+					}
+				}
+			}
+			/// <summary>
+			/// This shadows LayoutState.class_ref, so the IDs of this nested type are resolved on
+			/// LayoutState$View, where the view and wasCached fields are declared.
+			/// </summary>
+			internal static new IntPtr class_ref {
+				get {
+					return JNIEnv.FindClass ("com/zenrirel/superslim/LayoutState$View", ref java_class_handle);
+				}
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return class_ref; }
+			}
+
+			protected override global::System.Type ThresholdType {
+				get { return typeof (View); }
+			}
+
+			protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+			static IntPtr java_class_handle;
+			static IntPtr id_ctor_Landroid_view_View_Z;
+
+			static Delegate cb_getLayoutParams;
+#pragma warning disable 649
+			static IntPtr id_getLayoutParams;
+#pragma warning restore 649
+
+			static Delegate GetGetLayoutParamsHandler ()
+			{
+				if (cb_getLayoutParams == null)
+					cb_getLayoutParams = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr>) n_GetLayoutParams);
+				return cb_getLayoutParams;
+			}
+
+			static IntPtr n_GetLayoutParams (IntPtr jnienv, IntPtr native__this)
+			{
+				var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState.View> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				// The LayoutParams from the managed getter goes back to Java as a new local
+				// reference.
+				return JNIEnv.ToLocalJniHandle (__this.LayoutParams);
+			}
+
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LayoutState']/class[@name='View']/method[@name='getLayoutParams' and count(parameter)=0]"
+			public virtual unsafe global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams LayoutParams {
+				[Register ("getLayoutParams", "()Lcom/zenrirel/superslim/LayoutManager$LayoutParams;", "GetGetLayoutParamsHandler")]
+				get {
+					if (id_getLayoutParams == IntPtr.Zero)
+						id_getLayoutParams = JNIEnv.GetMethodID (class_ref, "getLayoutParams", "()Lcom/zenrirel/superslim/LayoutManager$LayoutParams;");
+
+					try {
+						// Exact View instances call virtually. A managed subclass must call
+						// nonvirtually, or the Java call would route back through
+						// n_GetLayoutParams into its own override.
+						if (GetType () == ThresholdType)
+							return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams> (JNIEnv.CallObjectMethod  (Handle, id_getLayoutParams), JniHandleOwnership.TransferLocalRef);
+						else
+							return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getLayoutParams", "()Lcom/zenrirel/superslim/LayoutManager$LayoutParams;")), JniHandleOwnership.TransferLocalRef);
+					} finally {
+					}
+				}
+			}
+
+		}
+	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LinearSLM']"
+	[global::Android.Runtime.Register ("com/zenrirel/superslim/LinearSLM", DoNotGenerateAcw=true)]
+	public partial class LinearSLM : global::Com.Zenrirel.Superslim.SectionLayoutManager {
+		static IntPtr ID_jfieldId;
+
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.zenrirel.superslim']/class[@name='LinearSLM']/field[@name='ID']"
+		[Register ("ID")]
+		public static int Id {
+			get {
+				if (ID_jfieldId == IntPtr.Zero)
+					ID_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ID", "I");
+				return JNIEnv.GetStaticIntField (class_ref, ID_jfieldId);
+			}
+			// ID is a Java static field. A write goes to the class, not to an instance, so it
+			// changes the value for every LinearSLM in the process.
+			set {
+				if (ID_jfieldId == IntPtr.Zero)
+					ID_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ID", "I");
+				try {
+					JNIEnv.SetStaticField (class_ref, ID_jfieldId, value);
+				} finally {
+				}
+			}
+		}
+
+		/// <summary>
+		/// This hides SectionLayoutManager's class_ref, so the static ID field and the method IDs
+		/// below are looked up on LinearSLM itself.
+		/// </summary>
+		internal static new IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/zenrirel/superslim/LinearSLM", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (LinearSLM); }
+		}
+
+		protected LinearSLM (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static IntPtr java_class_handle;
+		static IntPtr id_ctor_Lcom_zenrirel_superslim_LayoutManager_;
+
+		static Delegate cb_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning disable 649
+		static IntPtr id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning restore 649
+
+		static Delegate GetComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
+		{
+			if (cb_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == null)
+				cb_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr, IntPtr, int>) n_ComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_);
+			return cb_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+		}
+
+		/// <summary>
+		/// Java calls this when a managed subclass overrides ComputeHeaderOffset. The section data
+		/// and layout state are wrapped without taking ownership. The int result is returned as is,
+		/// with no reference to release.
+		/// </summary>
+		static int n_ComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ (IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1, IntPtr native_p2)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LinearSLM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p1 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p1, JniHandleOwnership.DoNotTransfer);
+			var p2 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p2, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.ComputeHeaderOffset (p0, p1, p2);
+			return __ret;
+		}
+
+		static Delegate cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning disable 649
+		static IntPtr id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning restore 649
+
+		static Delegate GetFillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
+		{
+			if (cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == null)
+				cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, int, int, IntPtr, IntPtr, int>) n_FillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_);
+			return cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+		}
+
+		/// <summary>
+		/// The marshalling matches n_ComputeHeaderOffset. The three ints pass through unchanged,
+		/// and p3 and p4 are borrowed from the JNI frame.
+		/// </summary>
+		static int n_FillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ (IntPtr jnienv, IntPtr native__this, int p0, int p1, int p2, IntPtr native_p3, IntPtr native_p4)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LinearSLM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p3 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p3, JniHandleOwnership.DoNotTransfer);
+			var p4 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p4, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FillToEnd (p0, p1, p2, p3, p4);
+			return __ret;
+		}
+
+		static Delegate cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning disable 649
+		static IntPtr id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning restore 649
+
+		static Delegate GetFillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
+		{
+			if (cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == null)
+				cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, int, int, IntPtr, IntPtr, int>) n_FillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_);
+			return cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+		}
+
+		/// <summary>
+		/// FillToStart has the same shape as FillToEnd: three ints, then section data and layout
+		/// state, returning an int.
+		/// </summary>
+		static int n_FillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ (IntPtr jnienv, IntPtr native__this, int p0, int p1, int p2, IntPtr native_p3, IntPtr native_p4)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LinearSLM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p3 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p3, JniHandleOwnership.DoNotTransfer);
+			var p4 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p4, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FillToStart (p0, p1, p2, p3, p4);
+			return __ret;
+		}
+
+		static Delegate cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning disable 649
+		static IntPtr id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning restore 649
+
+		static Delegate GetFinishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
+		{
+			if (cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == null)
+				cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr, IntPtr, IntPtr, int>) n_FinishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_);
+			return cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+		}
+
+		/// <summary>
+		/// p1 is the Android View passed from Java. Like the section data and the layout state, it
+		/// is wrapped with DoNotTransfer and not released here.
+		/// </summary>
+		static int n_FinishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ (IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LinearSLM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p1 = global::Java.Lang.Object.GetObject<global::Android.Views.View> (native_p1, JniHandleOwnership.DoNotTransfer);
+			var p2 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p2, JniHandleOwnership.DoNotTransfer);
+			var p3 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p3, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FinishFillToEnd (p0, p1, p2, p3);
+			return __ret;
+		}
+
+		static Delegate cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning disable 649
+		static IntPtr id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+#pragma warning restore 649
+
+		static Delegate GetFinishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
+		{
+			if (cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == null)
+				cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, int, IntPtr, IntPtr, IntPtr, int>) n_FinishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_);
+			return cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
+		}
+
+		/// <summary>
+		/// This mirrors n_FinishFillToEnd for the fill toward the start. Only the managed method it
+		/// calls differs.
+		/// </summary>
+		static int n_FinishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ (IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LinearSLM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var p1 = global::Java.Lang.Object.GetObject<global::Android.Views.View> (native_p1, JniHandleOwnership.DoNotTransfer);
+			var p2 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p2, JniHandleOwnership.DoNotTransfer);
+			var p3 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p3, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FinishFillToStart (p0, p1, p2, p3);
+			return __ret;
+		}
+
+	}
+}
