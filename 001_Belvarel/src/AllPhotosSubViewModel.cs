@@ -1,8 +1,6 @@
-using Galnolio.MvvmCross.Core.ViewModels;
-using Galnolio.MvvmCross.Core.Services;
 using Belvarel.DataAccess;
 using Belvarel.Utils;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.ViewModels;
 
 namespace Belvarel
 {

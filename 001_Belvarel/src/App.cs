@@ -1,8 +1,7 @@
-using MvvmCross.Platform.IoC;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.IoC;
+using MvvmCross.ViewModels;
 using Galnolio.MvvmCross.Logger;
-using Galnolio.MvvmCross.LoggerPlugin;
-using MvvmCross.Platform;
+using MvvmCross;
 using Belvarel.DataAccess;
 using Galnolio.MvvmCross.Core;
 

@@ -1,6 +1,6 @@
 using System;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform;
+using MvvmCross.Commands;
+using MvvmCross;
 using Galnolio.MvvmCross.Core;
 using Galnolio.MvvmCross.Logger;
 using Galnolio.MvvmCross.TranslatePlugin;
@@ -82,7 +82,7 @@ namespace Belvarel
         /// BackViewModel and this type becomes current, so order matters and building a view model
         /// without showing it still changes the history.
         /// </summary>
-        public BelvarelBaseViewModel()
+        public BelvarelBaseViewModel() : base(Mvx.Resolve<MvvmCross.Navigation.IMvxNavigationService>())
         {
             Notificator = Mvx.Resolve<INotificator>();
             State = Mvx.Resolve<ViewState>();
@@ -112,6 +112,11 @@ namespace Belvarel
             InvokeOnMainThread (() =>  {
                 Logger.Instance.Error(ex.ToString());
             });
+        }
+
+        public static void StaticExceptionHandler(Exception ex)
+        {
+            Logger.Instance.Error(ex.ToString());
         }
     }
 }

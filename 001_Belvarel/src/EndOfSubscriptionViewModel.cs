@@ -1,4 +1,4 @@
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 
 namespace Belvarel
 {

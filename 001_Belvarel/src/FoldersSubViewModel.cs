@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Belvarel.DataAccess;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform;
-using Belvarel.DataAccess.Entities.Request;
+using MvvmCross.Commands;
+using MvvmCross;
 
 namespace Belvarel
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 using Belvarel.DataAccess;
 using Belvarel.DataAccess.Entities;
 using System.Globalization;

@@ -7,7 +7,7 @@ using Belvarel.Interfaces;
 
 namespace Belvarel
 {
-    using MvvmCross.Platform.IoC;
+    using MvvmCross.IoC;
 
     /// <summary>
     /// Login screen logic. It validates name, phone and access code, then runs the loading steps in
@@ -33,7 +33,7 @@ namespace Belvarel
 
         private bool showPasswordError;
 
-        private MvvmCross.Core.ViewModels.MvxCommand onAccept;
+        private MvvmCross.Commands.MvxCommand onAccept;
 
         public string NameInput
         {
@@ -159,13 +159,13 @@ namespace Belvarel
             }
         }
 
-        public MvvmCross.Core.ViewModels.MvxCommand OnAccept
+        public MvvmCross.Commands.MvxCommand OnAccept
         {
             get
             {
                 if (onAccept == null)
                 {
-                    onAccept = new MvvmCross.Core.ViewModels.MvxCommand(() =>
+                    onAccept = new MvvmCross.Commands.MvxCommand(() =>
                     {
                         Accept();
                     });

@@ -1,5 +1,5 @@
 using System;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using Galnolio.MvvmCross.Core;
 
 namespace Belvarel

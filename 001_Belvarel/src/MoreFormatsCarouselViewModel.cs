@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using System.Collections.ObjectModel;
 using Belvarel.Models;
 using System.Windows.Input;
@@ -102,13 +102,13 @@ namespace Belvarel
         private void ShowItemPageChanged(ProductItem toPage)
         {
             // The format string gets no argument, so the trace prints the placeholder as written.
-            MvvmCross.Platform.Platform.MvxTrace.TaggedTrace("SimpleListViewModel", "Page changed to {0}");
+            MvvmCross.Logging.MvxTrace.TaggedTrace("SimpleListViewModel", "Page changed to {0}");
         }
 
         private void ShowPageChanged(int toPage)
         {
             this.SelectedProductIndex = toPage;
-            MvvmCross.Platform.Platform.MvxTrace.TaggedTrace("SimpleListViewModel", "Page changed to {0}", SelectedProductIndex);
+            MvvmCross.Logging.MvxTrace.TaggedTrace("SimpleListViewModel", "Page changed to {0}", SelectedProductIndex);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using Belvarel.Models;
 using Belvarel.DataAccess;
 using Belvarel.DataAccess.Repositories.Order;

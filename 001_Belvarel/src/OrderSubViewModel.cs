@@ -6,8 +6,8 @@ using Belvarel.DataAccess;
 using Belvarel.DataAccess.Entities;
 using Belvarel.DataAccess.Repositories.Order;
 using Galnolio.MvvmCross.Logger;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform;
+using MvvmCross.Commands;
+using MvvmCross;
 using Belvarel.Models;
 
 

@@ -127,7 +127,7 @@ namespace Belvarel
 		public void OnPictureSelected(LocalImage image)
 		{
 			State.SelectedImageId = image.Id;
-            State.SelectedImage = new LocalImageFacade(image);
+            State.SelectedImage = new LocalImageFacade(image, null, null, null);
 			goBack = true;
 			ShowViewModel<SelectedPictureViewModel>(new { imageId = image.Id });
 		}

@@ -1,5 +1,5 @@
 using Galnolio.MvvmCross.Core;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using System;
 using Belvarel.Interfaces;
 

@@ -1,8 +1,8 @@
 using Galnolio.MvvmCross.Core;
 using Galnolio.MvvmCross.TranslatePlugin;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using MvvmCross.Localization;
-using MvvmCross.Platform;
+using MvvmCross;
 using System;
 
 namespace Belvarel

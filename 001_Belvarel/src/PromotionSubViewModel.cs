@@ -1,4 +1,4 @@
-using MvvmCross.Core.ViewModels;
+using MvvmCross.ViewModels;
 using Belvarel.DataAccess;
 using System;
 

@@ -5,7 +5,7 @@ namespace Belvarel
     /// </summary>
     public class PromotionViewModel : BelvarelBaseViewModel
     {
-        private MvvmCross.Core.ViewModels.MvxCommand onShowStartScreen;
+        private MvvmCross.Commands.MvxCommand onShowStartScreen;
 
         public string Image
         {
@@ -15,13 +15,13 @@ namespace Belvarel
             }
         }
 
-        public MvvmCross.Core.ViewModels.MvxCommand OnShowStartScreen
+        public MvvmCross.Commands.MvxCommand OnShowStartScreen
         {
             get
             {
                 if (onShowStartScreen == null)
                 {
-                    onShowStartScreen = new MvvmCross.Core.ViewModels.MvxCommand(() =>
+                    onShowStartScreen = new MvvmCross.Commands.MvxCommand(() =>
                     {
                         NavigateToHomePage();
                     });
@@ -53,11 +53,11 @@ namespace Belvarel
         /// Back does nothing on this screen, so the user can only leave it through
         /// OnShowStartScreen.
         /// </summary>
-        public override MvvmCross.Core.ViewModels.MvxCommand OnBackCommand
+        public override MvvmCross.Commands.MvxCommand OnBackCommand
         {
             get
             {
-                return new MvvmCross.Core.ViewModels.MvxCommand(() =>
+                return new MvvmCross.Commands.MvxCommand(() =>
                 {
                     return;
                 });

@@ -1,5 +1,5 @@
 using Belvarel.DataAccess;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using System.Collections.Generic;
 
 namespace Belvarel

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using Belvarel.DataAccess;
 using System.Linq;
 using Belvarel.DataAccess.Entities;

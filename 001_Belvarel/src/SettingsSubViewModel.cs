@@ -1,5 +1,5 @@
 using System;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
 using Galnolio.MvvmCross.Logger;
 using Belvarel.DataAccess.Repositories.Order;
 using Belvarel.DataAccess;

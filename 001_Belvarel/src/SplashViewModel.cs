@@ -1,7 +1,7 @@
 using Galnolio.MvvmCross.Logger;
 using Galnolio.MvvmCross.TranslatePlugin;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform;
+using MvvmCross.ViewModels;
+using MvvmCross;
 using Belvarel.DataAccess;
 using System.Collections.Generic;
 using MvvmCross.Localization;

@@ -5,7 +5,7 @@ namespace Belvarel.DataAccess
     using System.Linq;
     using Galnolio.DataAccess;
     using Newtonsoft.Json;
-    using SQLite.Net.Attributes;
+    using SQLite;
 
     /// <summary>
     /// An attribute row; its details are kept in their own table, and this row stores only their

@@ -3,7 +3,7 @@ namespace Belvarel.DataAccess
     using System;
     using Galnolio.DataAccess;
     using Newtonsoft.Json;
-    using SQLite.Net.Attributes;
+    using SQLite;
 
     /// <summary>
     /// An attribute value; its image is looked up by the name "attribute" followed by Id.

@@ -2,7 +2,7 @@ namespace Belvarel.DataAccess
 {
     using System;
     using Galnolio.DataAccess;
-    using SQLite.Net.Attributes;
+    using SQLite;
     using Newtonsoft.Json;
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Belvarel.DataAccess.Entities;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.ViewModels;
 using System.Runtime.CompilerServices;
 
 namespace Belvarel.DataAccess

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using MvvmCross.Platform;
+using MvvmCross;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Belvarel.DataAccess;

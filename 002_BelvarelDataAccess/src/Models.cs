@@ -1,7 +1,7 @@
 namespace Belvarel.DataAccess
 {
     using System.Collections.Generic;
-    using SQLite.Net.Attributes;
+    using SQLite;
 
     using Galnolio.DataAccess;
     using Newtonsoft.Json;

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
-using MvvmCross.Platform;
-using MvvmCross.Plugins.File;
+using MvvmCross;
+using MvvmCross.Plugin.File;
 using Belvarel.DataAccess.Repositories.Order;
 using Belvarel.DataAccess.Entities;
 

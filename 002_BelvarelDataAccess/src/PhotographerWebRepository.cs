@@ -104,14 +104,14 @@ namespace Belvarel.DataAccess
 
             string url = "http://" + address + ":" + DAConstants.PortNumer + "/api" + DAConstants.Avability;
 
-            ApiRequest request = new ApiRequest(HttpMethod.Get, url, 300);
+            ApiRequest request = ApiRequest.CreateSecuredApiRequest(HttpMethod.Get, url, 300);
             request.HeaderParameters.Add(DAConstants.HeaderKey, token);
 
             HttpResponseMessage response = null;
 
             try
             {
-                response = await request.GetResponse(useHttpClientHandler: true);
+                response = await request.GetResponse();
             }
             catch (HttpRequestException ex)
             {

@@ -1,6 +1,6 @@
 using Galnolio.DataAccess;
-using SQLite.Net.Attributes;
-using MvvmCross.Platform;
+using SQLite;
+using MvvmCross;
 using Galnolio.MvvmCross.TranslatePlugin;
 
 namespace Belvarel.DataAccess

@@ -9,5 +9,6 @@ namespace Galnolio.MvvmCross.TranslatePlugin
     {
         Language CurrentLanguage { get; }
         void ChangeLanguage(Language language);
+        void Configure(TranslatePluginConfiguration configuration);
     }
 }

@@ -7,6 +7,19 @@ namespace Galnolio.MvvmCross.TranslatePlugin
 {
     public class TranslatePlugin : ITranslatePlugin
     {
+        public TranslatePlugin()
+        {
+            this.dictionary = new Dictionary<string, string>();
+        }
+
+        public void Configure(TranslatePluginConfiguration configuration)
+        {
+            this.assemblyName = configuration.DefaultNamespace;
+            this.path = configuration.Path;
+            this.defaultLanguage = configuration.DefaultLanguage ?? Language.en;
+            this.ChangeLanguage(this.defaultLanguage);
+        }
+
         /// <summary>
         /// Loads the table at once, so the assembly and its embedded resources must be loadable
         /// here. With no language given, both languages stay at en (0).
@@ -142,7 +155,7 @@ namespace Galnolio.MvvmCross.TranslatePlugin
         {
             var defaultRelativePath = GetRelativePath(this.currentLanguage);
 
-            var fileService = global::MvvmCross.Platform.Mvx.Resolve<global::MvvmCross.Plugins.File.IMvxFileStore>();
+            var fileService = global::MvvmCross.Mvx.Resolve<global::MvvmCross.Plugin.File.IMvxFileStore>();
 
             // This reassigns only the parameter, so the path field keeps the base folder for later
             // reloads.

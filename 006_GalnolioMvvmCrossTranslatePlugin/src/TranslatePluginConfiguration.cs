@@ -1,5 +1,5 @@
 using System.Reflection;
-using MvvmCross.Platform.Plugins;
+using MvvmCross.Plugin;
 
 namespace Galnolio.MvvmCross.TranslatePlugin
 {

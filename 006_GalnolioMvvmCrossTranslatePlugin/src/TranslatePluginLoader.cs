@@ -1,5 +1,5 @@
-using MvvmCross.Platform;
-using MvvmCross.Platform.Plugins;
+using MvvmCross;
+using MvvmCross.Plugin;
 
 namespace Galnolio.MvvmCross.TranslatePlugin
 {

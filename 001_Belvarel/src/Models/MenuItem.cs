@@ -11,7 +11,7 @@ namespace Belvarel.Models
         /// <summary>
         /// Numbering starts at 1, so the default value 0 matches no menu entry.
         /// </summary>
-        public enum MenuType { SETTINGS = 1, OFFERS, GDPR, OURADDRESS, ORDERHISTORY };
+        public enum MenuType { SETTINGS = 1, OFFERS, GDPR, OURADDRESS, ORDERHISTORY, ORDER, ALL_PHOTOS, PROMOTION, SETTINGS_MAIN };
         public MenuType Menu { get; set; }
         public string Title { get; set; }
         public Type ViewModelType { get; set; }

@@ -1,7 +1,8 @@
 using System;
 using Belvarel.DataAccess.Entities;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Platform;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using MvvmCross;
 using Galnolio.MvvmCross.TranslatePlugin;
 using MvvmCross.Localization;
 using Belvarel.DataAccess.Repositories.Order;

@@ -1,8 +1,9 @@
 using System;
-using MvvmCross.Core.ViewModels;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 using Belvarel.DataAccess;
 using Galnolio.MvvmCross.TranslatePlugin;
-using MvvmCross.Platform;
+using MvvmCross;
 using MvvmCross.Localization;
 using Belvarel.DataAccess.Entities;
 using Belvarel.DataAccess.Repositories.Order;

@@ -17,5 +17,9 @@ namespace Belvarel.Utils
         {
             get { return "photohub"; }
         }
+        public static string PayPalFileName
+        {
+            get { return "paypal.html"; }
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace Belvarel
 
 		void InitializeLanguage()
 		{
-			Translator = new TranslatePlugin(new AssemblyName("Belvarel"), Language.Greek_GR);
+			Translator = new TranslatePlugin(new AssemblyName("Belvarel"), Language.el);
 		}
 	}
 }

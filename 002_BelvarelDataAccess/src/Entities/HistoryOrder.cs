@@ -1,5 +1,5 @@
 using Galnolio.DataAccess;
-using SQLite.Net.Attributes;
+using SQLite;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;

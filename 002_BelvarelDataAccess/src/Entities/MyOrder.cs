@@ -1,4 +1,4 @@
-using SQLite.Net.Attributes;
+using SQLite;
 using Galnolio.DataAccess;
 using System.Collections.Generic;
 

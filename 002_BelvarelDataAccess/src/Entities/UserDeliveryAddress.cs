@@ -1,5 +1,5 @@
 using Galnolio.DataAccess;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace Belvarel.DataAccess.Entities
 {

@@ -7,6 +7,10 @@ namespace Galnolio.DataAccess
     /// </summary>
     public class WebRepository
     {
+        public WebRepository(Uri url) : this(url, null)
+        {
+        }
+
         public WebRepository(Uri url, Uri newUrl)
         {
             this.Url = url;

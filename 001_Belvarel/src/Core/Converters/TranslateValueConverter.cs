@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using Galnolio.MvvmCross.TranslatePlugin;
-using MvvmCross.Platform.Converters;
+using MvvmCross.Converters;
 
 namespace Belvarel.Core.Converters
 {

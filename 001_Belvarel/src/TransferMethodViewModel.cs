@@ -1,0 +1,6 @@
+namespace Belvarel
+{
+    public class TransferMethodViewModel : BelvarelBaseViewModel
+    {
+    }
+}
