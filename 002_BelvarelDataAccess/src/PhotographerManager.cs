@@ -241,10 +241,11 @@ namespace Belvarel.DataAccess
             foreach (Product product in products)
             {
 				Product oldProduct = oldProducts == null? null : oldProducts.Find(x => x.Id == product.Id);
-                // Downloads an image only for new products or ones whose modification date is
-                // later than the stored one; the dates must be parseable by DateTime.Parse.
-                if (oldProduct == null || DateTime.Parse(product.ModificationDate) > DateTime.Parse(oldProduct.ModificationDate)) {
+                // Downloads an image only for new products, ones without a stored image or ones whose
+                // modification date is later than the stored one; the dates must be parseable by DateTime.Parse.
+                if (oldProduct == null || product.ImageEntity == null || DateTime.Parse(product.ModificationDate) > DateTime.Parse(oldProduct.ModificationDate)) {
                 	ProductImage productImage = await productRepository.GetProductImage(product.Id);
+					if (productImage?.productImageData == null || productImage.productImageData.Length == 0) continue;
 					
 					var productName = string.Format("{0}{1}", "product", productImage.productId);
 					

@@ -77,7 +77,8 @@ namespace Belvarel.DataAccess
 
             try
             {
-				Stream responseStream = await request.GetStreamResponse().ConfigureAwait(false);
+				HttpResponseMessage response = await request.GetResponse().ConfigureAwait(false);
+				Stream responseStream = response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : Stream.Null;
 				byte[] image = null;
 				if (responseStream.Length > 0)
 				{

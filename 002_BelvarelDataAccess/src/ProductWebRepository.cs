@@ -64,7 +64,9 @@ namespace Belvarel.DataAccess
             request.Parameters.Add("type", "product");
             request.Parameters.Add("id", productId);
 
-            Stream stream = await request.GetStreamResponse().ConfigureAwait(false);
+            HttpResponseMessage response = await request.GetResponse().ConfigureAwait(false);
+            if (!response.IsSuccessStatusCode) return null;
+            Stream stream = await response.Content.ReadAsStreamAsync();
             byte[] image = null;
 
             using (MemoryStream ms = new MemoryStream())

@@ -48,7 +48,7 @@ namespace Belvarel
 		{
 			InitializeLanguage();
 			DbConnection = new DatabaseConnection();
-            WSUrl = new Uri(@"https://photo-service.example/api");
+            WSUrl = new Uri(Environment.GetEnvironmentVariable("BELVAREL_WS_URL") ?? @"https://photo-service.example/api");
 		}
 
 		void InitializeLanguage()

@@ -67,10 +67,6 @@ namespace Belvarel.DataAccess.Repositories.Order
 			{
 				Galnolio.MvvmCross.Logger.Logger.Instance.Error(e.ToString());
 			}
-            finally 
-            {
-                DatabaseConnection.DatabaseLock.Release();
-            }
 		}
 
 		/// <summary>

@@ -82,11 +82,6 @@ namespace Belvarel.DataAccess.Repositories.OrderHistory
                 // task succeed.
                 Crashes.TrackError(e);
             }
-            finally
-            {
-                // This Release is not paired with any acquire in this method.
-                DatabaseConnection.DatabaseLock.Release();
-            }
         }
 
         private async Task RemoveOldestOrder()
