@@ -1,10 +1,9 @@
 #pragma warning disable 1591
 
 namespace Belvarel.Droid {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
     public partial class Resource {
         
-        public class Drawable {
+        public partial class Drawable {
             
             public const int abc_ab_share_pack_mtrl_alpha = 2131165190;
             

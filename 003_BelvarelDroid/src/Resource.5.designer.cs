@@ -5,7 +5,7 @@ namespace Belvarel.Droid {
 	
 	public partial class Resource {
 		
-		public class Id {
+		public partial class Id {
 			
 			public const int accelerate = 2131230882;
 			

@@ -89,6 +89,14 @@ namespace Com.Zenrirel.Superslim {
 		}
 #pragma warning restore 0169
 
+		[Register ("computeHeaderOffset", "(ILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int ComputeHeaderOffset (int p0, global::Com.Zenrirel.Superslim.SectionData p1, global::Com.Zenrirel.Superslim.LayoutState p2)
+		{
+			if (id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "computeHeaderOffset", "(ILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
 		static Delegate cb_fillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 		static IntPtr id_fillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 0169
@@ -114,6 +122,14 @@ namespace Com.Zenrirel.Superslim {
 		}
 #pragma warning restore 0169
 
+		[Register ("fillRow", "(IILcom/zenrirel/superslim/LayoutManager$Direction;ZLcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public virtual unsafe int FillRow (int p0, int p1, global::Com.Zenrirel.Superslim.LayoutManager.Direction p2, bool p3, global::Com.Zenrirel.Superslim.SectionData p4, global::Com.Zenrirel.Superslim.LayoutState p5)
+		{
+			if (id_fillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_fillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "fillRow", "(IILcom/zenrirel/superslim/LayoutManager$Direction;ZLcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_fillRow_IILcom_zenrirel_superslim_LayoutManager_Direction_ZLcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5));
+		}
+
 		static Delegate cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 		static IntPtr id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 0169
@@ -138,6 +154,14 @@ namespace Com.Zenrirel.Superslim {
 		}
 #pragma warning restore 0169
 
+		[Register ("fillToEnd", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FillToEnd (int p0, int p1, int p2, global::Com.Zenrirel.Superslim.SectionData p3, global::Com.Zenrirel.Superslim.LayoutState p4)
+		{
+			if (id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "fillToEnd", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+		}
+
 		static Delegate cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 		static IntPtr id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 0169
@@ -161,6 +185,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 #pragma warning restore 0169
+
+		[Register ("fillToStart", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FillToStart (int p0, int p1, int p2, global::Com.Zenrirel.Superslim.SectionData p3, global::Com.Zenrirel.Superslim.LayoutState p4)
+		{
+			if (id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "fillToStart", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+		}
 
 		static Delegate cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 		static IntPtr id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
@@ -187,6 +219,14 @@ namespace Com.Zenrirel.Superslim {
 		}
 #pragma warning restore 0169
 
+		[Register ("finishFillToEnd", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFinishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FinishFillToEnd (int p0, global::Android.Views.View p1, global::Com.Zenrirel.Superslim.SectionData p2, global::Com.Zenrirel.Superslim.LayoutState p3)
+		{
+			if (id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "finishFillToEnd", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+		}
+
 		static Delegate cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 		static IntPtr id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 0169
@@ -207,6 +247,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 #pragma warning restore 0169
+
+		[Register ("finishFillToStart", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFinishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FinishFillToStart (int p0, global::Android.Views.View p1, global::Com.Zenrirel.Superslim.SectionData p2, global::Com.Zenrirel.Superslim.LayoutState p3)
+		{
+			if (id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "finishFillToStart", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+		}
 
 		static Delegate cb_setColumnWidth_I;
 		static IntPtr id_setColumnWidth_I;
@@ -229,6 +277,14 @@ namespace Com.Zenrirel.Superslim {
 		}
 #pragma warning restore 0169
 
+		[Register ("setColumnWidth", "(I)V", "GetSetColumnWidth_IHandler")]
+		public virtual unsafe void SetColumnWidth (int p0)
+		{
+			if (id_setColumnWidth_I == IntPtr.Zero)
+				id_setColumnWidth_I = JNIEnv.GetMethodID (class_ref, "setColumnWidth", "(I)V");
+			JNIEnv.CallVoidMethod (Handle, id_setColumnWidth_I, new JValue (p0));
+		}
+
 		static IntPtr id_setNumColumns_I;
 
 		static Delegate cb_setNumColumns_I;
@@ -250,6 +306,14 @@ namespace Com.Zenrirel.Superslim {
 			__this.SetNumColumns (p0);
 		}
 #pragma warning restore 0169
+
+		[Register ("setNumColumns", "(I)V", "GetSetNumColumns_IHandler")]
+		public virtual unsafe void SetNumColumns (int p0)
+		{
+			if (id_setNumColumns_I == IntPtr.Zero)
+				id_setNumColumns_I = JNIEnv.GetMethodID (class_ref, "setNumColumns", "(I)V");
+			JNIEnv.CallVoidMethod (Handle, id_setNumColumns_I, new JValue (p0));
+		}
 
 		[global::Android.Runtime.Register ("com/zenrirel/superslim/GridSLM$LayoutParams", DoNotGenerateAcw=true)]
 		public class LayoutParams : global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams {

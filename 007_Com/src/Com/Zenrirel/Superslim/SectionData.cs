@@ -81,6 +81,14 @@ namespace Com.Zenrirel.Superslim
 		}
 #pragma warning restore 0169
 
+		[Register ("sameSectionManager", "(Lcom/zenrirel/superslim/LayoutManager$LayoutParams;)Z", "GetSameSectionManager_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_Handler")]
+		public virtual unsafe bool SameSectionManager (global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams p0)
+		{
+			if (id_sameSectionManager_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_ == IntPtr.Zero)
+				id_sameSectionManager_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_ = JNIEnv.GetMethodID (class_ref, "sameSectionManager", "(Lcom/zenrirel/superslim/LayoutManager$LayoutParams;)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_sameSectionManager_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_, new JValue (p0));
+		}
+
 		/// <summary>
 		/// The IDs and delegates below are per-process caches filled lazily. Each one stays zero or
 		/// null until its first use.

@@ -79,6 +79,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("addView", "(Lcom/zenrirel/superslim/LayoutState$View;ILcom/zenrirel/superslim/LayoutManager$Direction;Lcom/zenrirel/superslim/LayoutState;)I", "GetAddView_Lcom_zenrirel_superslim_LayoutState_View_ILcom_zenrirel_superslim_LayoutManager_Direction_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public virtual unsafe int AddView (global::Com.Zenrirel.Superslim.LayoutState.View p0, int p1, global::Com.Zenrirel.Superslim.LayoutManager.Direction p2, global::Com.Zenrirel.Superslim.LayoutState p3)
+		{
+			if (id_addView_Lcom_zenrirel_superslim_LayoutState_View_ILcom_zenrirel_superslim_LayoutManager_Direction_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_addView_Lcom_zenrirel_superslim_LayoutState_View_ILcom_zenrirel_superslim_LayoutManager_Direction_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "addView", "(Lcom/zenrirel/superslim/LayoutState$View;ILcom/zenrirel/superslim/LayoutManager$Direction;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_addView_Lcom_zenrirel_superslim_LayoutState_View_ILcom_zenrirel_superslim_LayoutManager_Direction_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+		}
+
 		static Delegate cb_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 0169
 		static Delegate GetComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler ()
@@ -181,6 +189,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("findFirstCompletelyVisibleItemPosition", "(I)I", "GetFindFirstCompletelyVisibleItemPosition_IHandler")]
+		public virtual unsafe int FindFirstCompletelyVisibleItemPosition (int p0)
+		{
+			if (id_findFirstCompletelyVisibleItemPosition_I == IntPtr.Zero)
+				id_findFirstCompletelyVisibleItemPosition_I = JNIEnv.GetMethodID (class_ref, "findFirstCompletelyVisibleItemPosition", "(I)I");
+			return JNIEnv.CallIntMethod (Handle, id_findFirstCompletelyVisibleItemPosition_I, new JValue (p0));
+		}
+
 		static IntPtr id_findFirstCompletelyVisibleItemPosition_I;
 		static Delegate cb_findFirstVisibleItemPosition_I;
 #pragma warning disable 0169
@@ -196,6 +212,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Com.Zenrirel.Superslim.SectionLayoutManager __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.FindFirstVisibleItemPosition (p0);
 			return __ret;
+		}
+
+		[Register ("findFirstVisibleItemPosition", "(I)I", "GetFindFirstVisibleItemPosition_IHandler")]
+		public virtual unsafe int FindFirstVisibleItemPosition (int p0)
+		{
+			if (id_findFirstVisibleItemPosition_I == IntPtr.Zero)
+				id_findFirstVisibleItemPosition_I = JNIEnv.GetMethodID (class_ref, "findFirstVisibleItemPosition", "(I)I");
+			return JNIEnv.CallIntMethod (Handle, id_findFirstVisibleItemPosition_I, new JValue (p0));
 		}
 
 		static IntPtr id_findFirstVisibleItemPosition_I;
@@ -215,6 +239,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("findLastCompletelyVisibleItemPosition", "(I)I", "GetFindLastCompletelyVisibleItemPosition_IHandler")]
+		public virtual unsafe int FindLastCompletelyVisibleItemPosition (int p0)
+		{
+			if (id_findLastCompletelyVisibleItemPosition_I == IntPtr.Zero)
+				id_findLastCompletelyVisibleItemPosition_I = JNIEnv.GetMethodID (class_ref, "findLastCompletelyVisibleItemPosition", "(I)I");
+			return JNIEnv.CallIntMethod (Handle, id_findLastCompletelyVisibleItemPosition_I, new JValue (p0));
+		}
+
 		static IntPtr id_findLastCompletelyVisibleItemPosition_I;
 		static Delegate cb_findLastVisibleItemPosition_I;
 #pragma warning disable 0169
@@ -230,6 +262,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Com.Zenrirel.Superslim.SectionLayoutManager __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.FindLastVisibleItemPosition (p0);
 			return __ret;
+		}
+
+		[Register ("findLastVisibleItemPosition", "(I)I", "GetFindLastVisibleItemPosition_IHandler")]
+		public virtual unsafe int FindLastVisibleItemPosition (int p0)
+		{
+			if (id_findLastVisibleItemPosition_I == IntPtr.Zero)
+				id_findLastVisibleItemPosition_I = JNIEnv.GetMethodID (class_ref, "findLastVisibleItemPosition", "(I)I");
+			return JNIEnv.CallIntMethod (Handle, id_findLastVisibleItemPosition_I, new JValue (p0));
 		}
 
 		static IntPtr id_findLastVisibleItemPosition_I;
@@ -305,6 +345,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("generateLayoutParams", "(Landroid/content/Context;Landroid/util/AttributeSet;)Lcom/zenrirel/superslim/LayoutManager$LayoutParams;", "GetGenerateLayoutParams_Landroid_content_Context_Landroid_util_AttributeSet_Handler")]
+		public virtual unsafe global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams GenerateLayoutParams (global::Android.Content.Context p0, global::Android.Util.IAttributeSet p1)
+		{
+			if (id_generateLayoutParams_Landroid_content_Context_Landroid_util_AttributeSet_ == IntPtr.Zero)
+				id_generateLayoutParams_Landroid_content_Context_Landroid_util_AttributeSet_ = JNIEnv.GetMethodID (class_ref, "generateLayoutParams", "(Landroid/content/Context;Landroid/util/AttributeSet;)Lcom/zenrirel/superslim/LayoutManager$LayoutParams;");
+			return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams> (JNIEnv.CallObjectMethod (Handle, id_generateLayoutParams_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (p0), new JValue (p1)), JniHandleOwnership.TransferLocalRef);
+		}
+
 		static IntPtr id_generateLayoutParams_Landroid_content_Context_Landroid_util_AttributeSet_;
 		/// <summary>
 		/// Java overloads generateLayoutParams with a (Context, AttributeSet) form and a
@@ -326,6 +374,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams p0 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams> (native_p0, JniHandleOwnership.DoNotTransfer);
 			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GenerateLayoutParams (p0));
 			return __ret;
+		}
+
+		[Register ("generateLayoutParams", "(Lcom/zenrirel/superslim/LayoutManager$LayoutParams;)Lcom/zenrirel/superslim/LayoutManager$LayoutParams;", "GetGenerateLayoutParams_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_Handler")]
+		public virtual unsafe global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams GenerateLayoutParams (global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams p0)
+		{
+			if (id_generateLayoutParams_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_ == IntPtr.Zero)
+				id_generateLayoutParams_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_ = JNIEnv.GetMethodID (class_ref, "generateLayoutParams", "(Lcom/zenrirel/superslim/LayoutManager$LayoutParams;)Lcom/zenrirel/superslim/LayoutManager$LayoutParams;");
+			return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutManager.LayoutParams> (JNIEnv.CallObjectMethod (Handle, id_generateLayoutParams_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_generateLayoutParams_Lcom_zenrirel_superslim_LayoutManager_LayoutParams_;
@@ -352,6 +408,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("getAnchorPosition", "(Lcom/zenrirel/superslim/LayoutState;Lcom/zenrirel/superslim/SectionData;I)I", "GetGetAnchorPosition_Lcom_zenrirel_superslim_LayoutState_Lcom_zenrirel_superslim_SectionData_IHandler")]
+		public virtual unsafe int GetAnchorPosition (global::Com.Zenrirel.Superslim.LayoutState p0, global::Com.Zenrirel.Superslim.SectionData p1, int p2)
+		{
+			if (id_getAnchorPosition_Lcom_zenrirel_superslim_LayoutState_Lcom_zenrirel_superslim_SectionData_I == IntPtr.Zero)
+				id_getAnchorPosition_Lcom_zenrirel_superslim_LayoutState_Lcom_zenrirel_superslim_SectionData_I = JNIEnv.GetMethodID (class_ref, "getAnchorPosition", "(Lcom/zenrirel/superslim/LayoutState;Lcom/zenrirel/superslim/SectionData;I)I");
+			return JNIEnv.CallIntMethod (Handle, id_getAnchorPosition_Lcom_zenrirel_superslim_LayoutState_Lcom_zenrirel_superslim_SectionData_I, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
 		static IntPtr id_getAnchorPosition_Lcom_zenrirel_superslim_LayoutState_Lcom_zenrirel_superslim_SectionData_I;
 		/// <summary>
 		/// The first-view lookups take an int and a bool (JNI "IZ"). The last-view lookups at
@@ -375,6 +439,14 @@ namespace Com.Zenrirel.Superslim {
 			return JNIEnv.ToLocalJniHandle (__this.GetFirstCompletelyVisibleView (p0, p1));
 		}
 
+		[Register ("getFirstCompletelyVisibleView", "(IZ)Landroid/view/View;", "GetGetFirstCompletelyVisibleView_IZHandler")]
+		public virtual unsafe global::Android.Views.View GetFirstCompletelyVisibleView (int p0, bool p1)
+		{
+			if (id_getFirstCompletelyVisibleView_IZ == IntPtr.Zero)
+				id_getFirstCompletelyVisibleView_IZ = JNIEnv.GetMethodID (class_ref, "getFirstCompletelyVisibleView", "(IZ)Landroid/view/View;");
+			return global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getFirstCompletelyVisibleView_IZ, new JValue (p0), new JValue (p1)), JniHandleOwnership.TransferLocalRef);
+		}
+
 		static IntPtr id_getFirstCompletelyVisibleView_IZ;
 		static Delegate cb_getFirstVisibleView_IZ;
 #pragma warning disable 0169
@@ -389,6 +461,14 @@ namespace Com.Zenrirel.Superslim {
 		{
 			global::Com.Zenrirel.Superslim.SectionLayoutManager __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.GetFirstVisibleView (p0, p1));
+		}
+
+		[Register ("getFirstVisibleView", "(IZ)Landroid/view/View;", "GetGetFirstVisibleView_IZHandler")]
+		public virtual unsafe global::Android.Views.View GetFirstVisibleView (int p0, bool p1)
+		{
+			if (id_getFirstVisibleView_IZ == IntPtr.Zero)
+				id_getFirstVisibleView_IZ = JNIEnv.GetMethodID (class_ref, "getFirstVisibleView", "(IZ)Landroid/view/View;");
+			return global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getFirstVisibleView_IZ, new JValue (p0), new JValue (p1)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_getFirstVisibleView_IZ;
@@ -408,6 +488,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("getHighestEdge", "(III)I", "GetGetHighestEdge_IIIHandler")]
+		public virtual unsafe int GetHighestEdge (int p0, int p1, int p2)
+		{
+			if (id_getHighestEdge_III == IntPtr.Zero)
+				id_getHighestEdge_III = JNIEnv.GetMethodID (class_ref, "getHighestEdge", "(III)I");
+			return JNIEnv.CallIntMethod (Handle, id_getHighestEdge_III, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
 		static IntPtr id_getHighestEdge_III;
 		static Delegate cb_getLastCompletelyVisibleView_I;
 #pragma warning disable 0169
@@ -422,6 +510,14 @@ namespace Com.Zenrirel.Superslim {
 		{
 			global::Com.Zenrirel.Superslim.SectionLayoutManager __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.GetLastCompletelyVisibleView (p0));
+		}
+
+		[Register ("getLastCompletelyVisibleView", "(I)Landroid/view/View;", "GetGetLastCompletelyVisibleView_IHandler")]
+		public virtual unsafe global::Android.Views.View GetLastCompletelyVisibleView (int p0)
+		{
+			if (id_getLastCompletelyVisibleView_I == IntPtr.Zero)
+				id_getLastCompletelyVisibleView_I = JNIEnv.GetMethodID (class_ref, "getLastCompletelyVisibleView", "(I)Landroid/view/View;");
+			return global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getLastCompletelyVisibleView_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_getLastCompletelyVisibleView_I;
@@ -440,6 +536,14 @@ namespace Com.Zenrirel.Superslim {
 			return JNIEnv.ToLocalJniHandle (__this.GetLastVisibleView (p0));
 		}
 
+		[Register ("getLastVisibleView", "(I)Landroid/view/View;", "GetGetLastVisibleView_IHandler")]
+		public virtual unsafe global::Android.Views.View GetLastVisibleView (int p0)
+		{
+			if (id_getLastVisibleView_I == IntPtr.Zero)
+				id_getLastVisibleView_I = JNIEnv.GetMethodID (class_ref, "getLastVisibleView", "(I)Landroid/view/View;");
+			return global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getLastVisibleView_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
+
 		static IntPtr id_getLastVisibleView_I;
 		static Delegate cb_getLowestEdge_III;
 #pragma warning disable 0169
@@ -455,6 +559,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Com.Zenrirel.Superslim.SectionLayoutManager __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.GetLowestEdge (p0, p1, p2);
 			return __ret;
+		}
+
+		[Register ("getLowestEdge", "(III)I", "GetGetLowestEdge_IIIHandler")]
+		public virtual unsafe int GetLowestEdge (int p0, int p1, int p2)
+		{
+			if (id_getLowestEdge_III == IntPtr.Zero)
+				id_getLowestEdge_III = JNIEnv.GetMethodID (class_ref, "getLowestEdge", "(III)I");
+			return JNIEnv.CallIntMethod (Handle, id_getLowestEdge_III, new JValue (p0), new JValue (p1), new JValue (p2));
 		}
 
 		static IntPtr id_getLowestEdge_III;
@@ -477,6 +589,14 @@ namespace Com.Zenrirel.Superslim {
 			return __ret;
 		}
 
+		[Register ("howManyMissingAbove", "(ILandroid/util/SparseArray;)I", "GetHowManyMissingAbove_ILandroid_util_SparseArray_Handler")]
+		public virtual unsafe int HowManyMissingAbove (int p0, global::Android.Util.SparseArray p1)
+		{
+			if (id_howManyMissingAbove_ILandroid_util_SparseArray_ == IntPtr.Zero)
+				id_howManyMissingAbove_ILandroid_util_SparseArray_ = JNIEnv.GetMethodID (class_ref, "howManyMissingAbove", "(ILandroid/util/SparseArray;)I");
+			return JNIEnv.CallIntMethod (Handle, id_howManyMissingAbove_ILandroid_util_SparseArray_, new JValue (p0), new JValue (p1));
+		}
+
 		static IntPtr id_howManyMissingAbove_ILandroid_util_SparseArray_;
 		static Delegate cb_howManyMissingBelow_ILandroid_util_SparseArray_;
 #pragma warning disable 0169
@@ -493,6 +613,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Android.Util.SparseArray p1 = global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (native_p1, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.HowManyMissingBelow (p0, p1);
 			return __ret;
+		}
+
+		[Register ("howManyMissingBelow", "(ILandroid/util/SparseArray;)I", "GetHowManyMissingBelow_ILandroid_util_SparseArray_Handler")]
+		public virtual unsafe int HowManyMissingBelow (int p0, global::Android.Util.SparseArray p1)
+		{
+			if (id_howManyMissingBelow_ILandroid_util_SparseArray_ == IntPtr.Zero)
+				id_howManyMissingBelow_ILandroid_util_SparseArray_ = JNIEnv.GetMethodID (class_ref, "howManyMissingBelow", "(ILandroid/util/SparseArray;)I");
+			return JNIEnv.CallIntMethod (Handle, id_howManyMissingBelow_ILandroid_util_SparseArray_, new JValue (p0), new JValue (p1));
 		}
 
 		static IntPtr id_howManyMissingBelow_ILandroid_util_SparseArray_;
@@ -515,6 +643,14 @@ namespace Com.Zenrirel.Superslim {
 			global::Com.Zenrirel.Superslim.SectionData p0 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionData> (native_p0, JniHandleOwnership.DoNotTransfer);
 			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0));
 			return __ret;
+		}
+
+		[Register ("init", "(Lcom/zenrirel/superslim/SectionData;)Lcom/zenrirel/superslim/SectionLayoutManager;", "GetInit_Lcom_zenrirel_superslim_SectionData_Handler")]
+		public virtual unsafe global::Com.Zenrirel.Superslim.SectionLayoutManager Init (global::Com.Zenrirel.Superslim.SectionData p0)
+		{
+			if (id_init_Lcom_zenrirel_superslim_SectionData_ == IntPtr.Zero)
+				id_init_Lcom_zenrirel_superslim_SectionData_ = JNIEnv.GetMethodID (class_ref, "init", "(Lcom/zenrirel/superslim/SectionData;)Lcom/zenrirel/superslim/SectionLayoutManager;");
+			return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.SectionLayoutManager> (JNIEnv.CallObjectMethod (Handle, id_init_Lcom_zenrirel_superslim_SectionData_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_init_Lcom_zenrirel_superslim_SectionData_;

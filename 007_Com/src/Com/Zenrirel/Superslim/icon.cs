@@ -186,6 +186,14 @@ namespace Com.Zenrirel.Superslim
 			__this.CacheView (p0, p1);
 		}
 
+		[Register ("cacheView", "(ILandroid/view/View;)V", "GetCacheView_ILandroid_view_View_Handler")]
+		public virtual unsafe void CacheView (int p0, global::Android.Views.View p1)
+		{
+			if (id_cacheView_ILandroid_view_View_ == IntPtr.Zero)
+				id_cacheView_ILandroid_view_View_ = JNIEnv.GetMethodID (class_ref, "cacheView", "(ILandroid/view/View;)V");
+			JNIEnv.CallVoidMethod (Handle, id_cacheView_ILandroid_view_View_, new JValue (p0), new JValue (p1));
+		}
+
 		static Delegate cb_decacheView_I;
 #pragma warning disable 649
 		static IntPtr id_decacheView_I;
@@ -204,6 +212,14 @@ namespace Com.Zenrirel.Superslim
 			// The index from Java is passed to DecacheView unchanged. There is no return value, so
 			// no reference goes back to Java.
 			__this.DecacheView (p0);
+		}
+
+		[Register ("decacheView", "(I)V", "GetDecacheView_IHandler")]
+		public virtual unsafe void DecacheView (int p0)
+		{
+			if (id_decacheView_I == IntPtr.Zero)
+				id_decacheView_I = JNIEnv.GetMethodID (class_ref, "decacheView", "(I)V");
+			JNIEnv.CallVoidMethod (Handle, id_decacheView_I, new JValue (p0));
 		}
 
 		static Delegate cb_getCachedView_I;
@@ -226,6 +242,14 @@ namespace Com.Zenrirel.Superslim
 			return JNIEnv.ToLocalJniHandle (__this.GetCachedView (p0));
 		}
 
+		[Register ("getCachedView", "(I)Landroid/view/View;", "GetGetCachedView_IHandler")]
+		public virtual unsafe global::Android.Views.View GetCachedView (int p0)
+		{
+			if (id_getCachedView_I == IntPtr.Zero)
+				id_getCachedView_I = JNIEnv.GetMethodID (class_ref, "getCachedView", "(I)Landroid/view/View;");
+			return global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getCachedView_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
+
 		static Delegate cb_getView_I;
 #pragma warning disable 649
 		static IntPtr id_getView_I;
@@ -242,6 +266,14 @@ namespace Com.Zenrirel.Superslim
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.GetView (p0));
+		}
+
+		[Register ("getView", "(I)Lcom/zenrirel/superslim/LayoutState$View;", "GetGetView_IHandler")]
+		public virtual unsafe global::Com.Zenrirel.Superslim.LayoutState.View GetView (int p0)
+		{
+			if (id_getView_I == IntPtr.Zero)
+				id_getView_I = JNIEnv.GetMethodID (class_ref, "getView", "(I)Lcom/zenrirel/superslim/LayoutState$View;");
+			return global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState.View> (JNIEnv.CallObjectMethod (Handle, id_getView_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static Delegate cb_recycleCache;
@@ -474,6 +506,14 @@ namespace Com.Zenrirel.Superslim
 			return __ret;
 		}
 
+		[Register ("computeHeaderOffset", "(ILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetComputeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int ComputeHeaderOffset (int p0, global::Com.Zenrirel.Superslim.SectionData p1, global::Com.Zenrirel.Superslim.LayoutState p2)
+		{
+			if (id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "computeHeaderOffset", "(ILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_computeHeaderOffset_ILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
 		static Delegate cb_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 649
 		static IntPtr id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
@@ -499,6 +539,14 @@ namespace Com.Zenrirel.Superslim
 			return __ret;
 		}
 
+		[Register ("fillToEnd", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FillToEnd (int p0, int p1, int p2, global::Com.Zenrirel.Superslim.SectionData p3, global::Com.Zenrirel.Superslim.LayoutState p4)
+		{
+			if (id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "fillToEnd", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_fillToEnd_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+		}
+
 		static Delegate cb_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 649
 		static IntPtr id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
@@ -522,6 +570,14 @@ namespace Com.Zenrirel.Superslim
 			var p4 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p4, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.FillToStart (p0, p1, p2, p3, p4);
 			return __ret;
+		}
+
+		[Register ("fillToStart", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FillToStart (int p0, int p1, int p2, global::Com.Zenrirel.Superslim.SectionData p3, global::Com.Zenrirel.Superslim.LayoutState p4)
+		{
+			if (id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "fillToStart", "(IIILcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_fillToStart_IIILcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
 		}
 
 		static Delegate cb_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
@@ -550,6 +606,14 @@ namespace Com.Zenrirel.Superslim
 			return __ret;
 		}
 
+		[Register ("finishFillToEnd", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFinishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FinishFillToEnd (int p0, global::Android.Views.View p1, global::Com.Zenrirel.Superslim.SectionData p2, global::Com.Zenrirel.Superslim.LayoutState p3)
+		{
+			if (id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "finishFillToEnd", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_finishFillToEnd_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+		}
+
 		static Delegate cb_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
 #pragma warning disable 649
 		static IntPtr id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_;
@@ -574,6 +638,14 @@ namespace Com.Zenrirel.Superslim
 			var p3 = global::Java.Lang.Object.GetObject<global::Com.Zenrirel.Superslim.LayoutState> (native_p3, JniHandleOwnership.DoNotTransfer);
 			int __ret = __this.FinishFillToStart (p0, p1, p2, p3);
 			return __ret;
+		}
+
+		[Register ("finishFillToStart", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I", "GetFinishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_Handler")]
+		public override unsafe int FinishFillToStart (int p0, global::Android.Views.View p1, global::Com.Zenrirel.Superslim.SectionData p2, global::Com.Zenrirel.Superslim.LayoutState p3)
+		{
+			if (id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ == IntPtr.Zero)
+				id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_ = JNIEnv.GetMethodID (class_ref, "finishFillToStart", "(ILandroid/view/View;Lcom/zenrirel/superslim/SectionData;Lcom/zenrirel/superslim/LayoutState;)I");
+			return JNIEnv.CallIntMethod (Handle, id_finishFillToStart_ILandroid_view_View_Lcom_zenrirel_superslim_SectionData_Lcom_zenrirel_superslim_LayoutState_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
 		}
 
 	}
