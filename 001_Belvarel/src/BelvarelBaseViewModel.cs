@@ -118,5 +118,10 @@ namespace Belvarel
         {
             Logger.Instance.Error(ex.ToString());
         }
+
+        public static void StaticEventHandler(string message)
+        {
+            Logger.Instance.Info(message);
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace Belvarel
 
         public int CurrentItem { get; set; }
 
+        public Action OnReselectProduct { get; set; }
+
 		MvxCommand onShowAllPhotosScreen;
 		public MvxCommand OnShowAllPhotosScreen
 		{

@@ -1,6 +1,6 @@
 using System;
 using Galnolio.MvvmCross.Logger;
-using MvvmCross.Platform.Platform;
+using MvvmCross.Logging;
 
 namespace Belvarel.Droid
 {

@@ -70,7 +70,7 @@ namespace Belvarel.Droid
         {
             base.InitializeFirstChance();
 
-            DroidInitializer.RegisterTypes(initPlugins: true);
+            DroidInitializer.RegisterTypes(withNotificator: true);
 
             Mvx.RegisterType<IImageManager, ImageManager>();
 
@@ -85,6 +85,7 @@ namespace Belvarel.Droid
             Mvx.RegisterType<IMediaService, MediaService>();
             Mvx.RegisterType<INavigationService, NavigationService>();
             Mvx.RegisterType<ICheckPermissionService, CheckPermissionService>();
+            Mvx.RegisterSingleton<INotificationHub>(new NotificationHubService(ApplicationContext));
 
             // The plugin must be registered before SetupTranslatePlugin, because that method
             // resolves ITranslatePlugin from the container.
@@ -136,7 +137,7 @@ namespace Belvarel.Droid
                     applicationLanguage = "en";
 
                 // The device language must match a Language enum member name. If it does not, the
-                // fallback is en_GB.
+                // fallback is en.
                 if (Enum.TryParse(deviceLanguage, out Language language))
                 {
                     configuration = new TranslatePluginConfiguration
@@ -150,7 +151,7 @@ namespace Belvarel.Droid
                     configuration = new TranslatePluginConfiguration
                     {
                         DefaultNamespace = executingAssembly.GetName(),
-                        DefaultLanguage = Language.en_GB,
+                        DefaultLanguage = Language.en,
                     };
                 }
 
@@ -184,7 +185,7 @@ namespace Belvarel.Droid
 
                 return new TranslatePluginConfiguration
                 {
-                    DefaultLanguage = Language.en_GB,
+                    DefaultLanguage = Language.en,
                     DefaultNamespace = new AssemblyName("Belvarel")
                 };
             }

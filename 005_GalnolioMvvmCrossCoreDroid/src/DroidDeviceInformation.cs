@@ -95,7 +95,7 @@ namespace Galnolio.MvvmCross.Core.Droid
 				{
 					this.Initalize();
 				}
-				return PlatformType.Android;
+				return PlatformType.Droid;
 			}
 		}
 
@@ -167,7 +167,7 @@ namespace Galnolio.MvvmCross.Core.Droid
 			// app's resource qualifiers.
 			if (Context.Resources.GetBoolean(Resource.Boolean.isTablet))
 			{
-				this.idiom = IdiomType.Tablet;
+				this.idiom = IdiomType.Pad;
 			}
 			else
 			{

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.OS;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Activities
 {
@@ -8,7 +9,7 @@ namespace Belvarel.Droid.Activities
 	/// returns to it.
 	/// </summary>
 	[Activity(NoHistory = true)]
-	public class EndOfSubscriptionActivity : BelvarelActivity<EndOfSubscriptionViewModel>
+	public class EndOfSubscriptionActivity : BaseActivity<EndOfSubscriptionViewModel>
 	{
 		protected override void OnCreate (Bundle savedInstanceState)
 		{

@@ -4,8 +4,8 @@ using Android.Support.V4.App;
 using Android.Views;
 using com.refractored;
 using Belvarel.Droid.Fragments;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Droid.Support.V7.Fragging.Fragments;
+using MvvmCross.ViewModels;
+using MvvmCross.Droid.Support.V4;
 using Android.Widget;
 using Android.Graphics;
 

@@ -1,4 +1,4 @@
-using MvvmCross.Platform.Plugins;
+using MvvmCross.Plugin;
 using MvvmCross.Plugins.Json;
 
 namespace Belvarel.Droid.Bootstrap

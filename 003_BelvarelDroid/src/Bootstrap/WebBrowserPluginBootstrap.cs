@@ -1,4 +1,4 @@
-using MvvmCross.Platform.Plugins;
+using MvvmCross.Plugin;
 using MvvmCross.Plugins.WebBrowser;
 
 namespace Belvarel.Droid.Bootstrap

@@ -1,18 +1,19 @@
 using Android.OS;
 using Android.Views;
 using Android.Support.V7.Widget;
-using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Belvarel.Droid.Adapters;
 using Belvarel.Droid.Listeners;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using Com.Zenrirel.Superslim;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Paged photo grid; reaching the bottom of the list loads the next batch.
     /// </summary>
-    public class AllPhotosFragment : BelvarelFragment<AllPhotosSubViewModel>
+    public class AllPhotosFragment : BaseFragment<AllPhotosSubViewModel>
     {
         private MvxRecyclerView recyclerView;
         

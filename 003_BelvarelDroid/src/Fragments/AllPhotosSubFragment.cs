@@ -9,6 +9,8 @@ using Com.Zenrirel.Superslim;
 
 using Belvarel.DataAccess;
 using Belvarel.Droid.Listeners;
+using Belvarel.Droid.Adapters;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
@@ -16,7 +18,7 @@ namespace Belvarel.Droid.Fragments
     /// Fragment for the full photo gallery, a sectioned grid that loads more images as the user
     /// scrolls.
     /// </summary>
-    public class AllPhotosSubFragment : BelvarelFragment<AllPhotosSubViewModel>
+    public class AllPhotosSubFragment : BaseFragment<AllPhotosSubViewModel>
     {
         MvxRecyclerView recyclerView;
 

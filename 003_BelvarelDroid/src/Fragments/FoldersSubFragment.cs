@@ -4,13 +4,14 @@ using Android.OS;
 using Android.Runtime;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Content.PM;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Fragment listing the device's photo albums.
     /// </summary>
-    public class FoldersSubFragment : BelvarelFragment<FoldersSubViewModel>
+    public class FoldersSubFragment : BaseFragment<FoldersSubViewModel>
     {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -5,11 +5,12 @@ using Android.Views;
 using Android.Widget;
 using Belvarel.Droid.Adapters;
 using Belvarel.Droid.Controls;
-using MvvmCross.Binding.Droid.BindingContext;
-using MvvmCross.Core.ViewModels;
-using MvvmCross.Droid.Support.V7.Fragging.Fragments;
-using MvvmCross.Platform;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
+using MvvmCross.ViewModels;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross;
 using com.refractored;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
@@ -17,7 +18,7 @@ namespace Belvarel.Droid.Fragments
 	/// Home screen hosting a two-page pager (pictures, folders) with a tab strip and per-tab
 	/// overlay layouts.
 	/// </summary>
-	public class HomepageFragment : BelvarelFragment<HomepageSubViewModel>
+	public class HomepageFragment : BaseFragment<HomepageSubViewModel>
 	{
 		private DisableScrollViewPager viewPager;
 		private HomepagePagerAdapter fragmentAdapter;
@@ -85,14 +86,14 @@ namespace Belvarel.Droid.Fragments
 			if (allPhotosFragment != null && allPhotosFragment.ViewModel == null)
 			{
 			    allPhotosFragment.ViewModel = (CurrentViewModel.AllPhotosViewModel ?? loader.LoadViewModel(
-			                                       new MvxViewModelRequest(typeof(AllPhotosSubViewModel), null, null, null), null)) as AllPhotosSubViewModel;
+			                                       new MvxViewModelRequest(typeof(AllPhotosSubViewModel)))) as AllPhotosSubViewModel;
 			}
 
 			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersFragment) as FoldersFragment;
 			if (foldersFragment != null && foldersFragment.ViewModel == null)
 			{
 				foldersFragment.ViewModel = (CurrentViewModel.FoldersViewModel ?? loader.LoadViewModel(
-					new MvxViewModelRequest(typeof(FoldersSubViewModel), null, null, null), null)) as FoldersSubViewModel;
+					new MvxViewModelRequest(typeof(FoldersSubViewModel)))) as FoldersSubViewModel;
 			}
 		}
         

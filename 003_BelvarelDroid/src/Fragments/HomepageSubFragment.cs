@@ -3,10 +3,11 @@ using Android.Views;
 using Belvarel.Droid.Activities;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using System;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
-	public class HomepageSubFragment : BelvarelFragment<HomepageSubViewModel>
+	public class HomepageSubFragment : BaseFragment<HomepageSubViewModel>
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{

@@ -1,19 +1,20 @@
 using Android.Animation;
 using Android.OS;
 using Android.Views;
-using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Belvarel.Droid.Activities;
 using Belvarel.Droid.Utils;
 using Belvarel.Droid.Events;
 using Android.Widget;
 using Android.Content;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Orders screen that switches between a normal bar and a delete bar with a slide animation.
     /// </summary>
-    public class OrderFragment : BelvarelFragment<OrderSubViewModel>
+    public class OrderFragment : BaseFragment<OrderSubViewModel>
     {
         private View root;
 

@@ -13,6 +13,7 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Binding.BindingContext;
 
 using Belvarel.Droid.Activities;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
@@ -20,7 +21,7 @@ namespace Belvarel.Droid.Fragments
     /// Fragment for the order screen, which slides between a normal bar and a delete bar and
     /// toggles the item checkboxes to match.
     /// </summary>
-    public class OrderSubFragment : BelvarelFragment<OrderSubViewModel>
+    public class OrderSubFragment : BaseFragment<OrderSubViewModel>
     {
         // objs
         View root;

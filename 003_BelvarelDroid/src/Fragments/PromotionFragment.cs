@@ -1,15 +1,16 @@
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
-using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Widget;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Screen whose background is an image stored under the key "promotion".
     /// </summary>
-    public class PromotionFragment : BelvarelFragment<PromotionSubViewModel>
+    public class PromotionFragment : BaseFragment<PromotionSubViewModel>
     {
         private LinearLayout mainLayout;
 

@@ -7,13 +7,14 @@ using Android.Widget;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 using Belvarel.DataAccess;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Fragment showing promotions, with a stored promotion image as its background.
     /// </summary>
-    public class PromotionSubFragment : BelvarelFragment<PromotionSubViewModel>
+    public class PromotionSubFragment : BaseFragment<PromotionSubViewModel>
     {
         private LinearLayout mainLayout;
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -1,16 +1,17 @@
 using Android.OS;
 using Android.Views;
-using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Widget;
 using Belvarel.Droid.Activities;
 using Belvarel.Droid.Events;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Settings screen showing the app version and a formatted phone number field.
     /// </summary>
-    public class SettingsFragment : BelvarelFragment<SettingsSubViewModel>
+    public class SettingsFragment : BaseFragment<SettingsSubViewModel>
     {
         private EditText phoneNumber;
 

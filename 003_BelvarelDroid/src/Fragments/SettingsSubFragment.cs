@@ -5,13 +5,14 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 using Belvarel.Droid.Activities;
 using Belvarel.Droid.Events;
+using Galnolio.MvvmCross.Core.Droid;
 
 namespace Belvarel.Droid.Fragments
 {
     /// <summary>
     /// Fragment for the user's name and phone number, plus the app's version.
     /// </summary>
-    public class SettingsSubFragment : BelvarelFragment<SettingsSubViewModel>
+    public class SettingsSubFragment : BaseFragment<SettingsSubViewModel>
     {
         // objs
         private EditText phoneNumber;

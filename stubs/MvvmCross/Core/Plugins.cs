@@ -1,4 +1,4 @@
-// Stands in for MvvmCross's localization binder, plugin loading, File plugin (a real file store on disk) and trace.
+// Stands in for MvvmCross's localization binder, plugin loading (with the v5 bootstrap and loader names the app's files keep), File plugin (a real file store on disk) and trace.
 using System;
 using System.IO;
 
@@ -21,6 +21,31 @@ namespace MvvmCross.Plugin
     {
         void Configure(IMvxPluginConfiguration configuration);
         void EnsureLoaded();
+    }
+
+    public class MvxPluginBootstrapAction<TLoader>
+    {
+    }
+}
+
+namespace MvvmCross.Plugins.File
+{
+    public class PluginLoader
+    {
+    }
+}
+
+namespace MvvmCross.Plugins.Json
+{
+    public class PluginLoader
+    {
+    }
+}
+
+namespace MvvmCross.Plugins.WebBrowser
+{
+    public class PluginLoader
+    {
     }
 }
 
@@ -65,6 +90,18 @@ namespace MvvmCross.Plugin.File
 
 namespace MvvmCross.Logging
 {
+    public enum MvxTraceLevel
+    {
+        Error
+    }
+
+    public interface IMvxTrace
+    {
+        void Trace(MvxTraceLevel level, string tag, Func<string> message);
+        void Trace(MvxTraceLevel level, string tag, string message);
+        void Trace(MvxTraceLevel level, string tag, string message, params object[] args);
+    }
+
     public static class MvxTrace
     {
         public static void TaggedTrace(string tag, string message, params object[] args) =>

@@ -1,0 +1,8 @@
+using MvvmCross.Droid.Support.V7.RecyclerView;
+
+namespace Belvarel.Droid.Adapters
+{
+    public class HeaderGridViewAdapter : MvxRecyclerAdapter
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using MvvmCross.ViewModels;
+
+namespace Belvarel.Droid.Services
+{
+    public class ShareMiuiPopup : MvxNotifyPropertyChanged
+    {
+        private bool isDoNotShowAgainChecked;
+        public bool IsDoNotShowAgainChecked
+        {
+            get
+            {
+                return isDoNotShowAgainChecked;
+            }
+            set
+            {
+                isDoNotShowAgainChecked = value;
+                RaisePropertyChanged(() => IsDoNotShowAgainChecked);
+            }
+        }
+    }
+}
