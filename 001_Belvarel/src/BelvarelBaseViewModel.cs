@@ -99,6 +99,7 @@ namespace Belvarel
         public override void OnResume(object parameter = null)
 		{
 			base.OnResume(parameter);
+			OnShow();
 		}
 
 		public virtual void OnShow() { }

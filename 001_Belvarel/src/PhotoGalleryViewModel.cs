@@ -105,7 +105,7 @@ namespace Belvarel
 				else
 				{
 					groupTitle = string.Format("{0} {1}", 
-                        BelvarelContext.Instance.Translator.GetText(month.ToString()), year);
+                        Translator.GetText(month.ToString()), year);
 				}
 				
 				var groupImages = group.ToList();

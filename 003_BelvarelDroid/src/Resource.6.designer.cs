@@ -110,6 +110,8 @@ namespace Belvarel.Droid {
 			public const int activity_select_default_format = 2131427344;
 			public const int activity_selected_picture = 2131427345;
 			public const int activity_splash = 2131427346;
+			public const int activity_transfer_method = 2131427390;
+			public const int activity_welcome = 2131427391;
 			public const int album_item = 2131427347;
 			public const int customtab = 2131427348;
 			public const int delivery_address_popup = 2131427349;

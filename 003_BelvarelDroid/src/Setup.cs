@@ -136,9 +136,9 @@ namespace Belvarel.Droid
                 if (!hasResource)
                     applicationLanguage = "en";
 
-                // The device language must match a Language enum member name. If it does not, the
-                // fallback is en.
-                if (Enum.TryParse(deviceLanguage, out Language language))
+                // The language with a file must match a Language enum member name. If it does not,
+                // the fallback is en.
+                if (Enum.TryParse(applicationLanguage, out Language language))
                 {
                     configuration = new TranslatePluginConfiguration
                     {

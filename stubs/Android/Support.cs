@@ -143,8 +143,13 @@ namespace Android.Support.V4.View
 				OnPageScrollStateChanged(0);
 		}
 
+		// As on Android, the pages are made by the first layout, once the pager is attached to a window.
+		internal override void OnAttachedToWindow() => Populate();
+
 		void Populate()
 		{
+			if (!IsAttachedToWindow)
+				return;
 			RemoveAllViews();
 			var page = adapter != null && current < adapter.Count ? adapter.Instantiate(this, current) : null;
 			if (page != null)
@@ -217,18 +222,22 @@ namespace AndroidX.RecyclerView.Widget
 		public int GetChildAdapterPosition(View child) => holders.FindIndex(h => h.ItemView == child);
 		public void ScrollBy(int x, int y) => scrollListeners.ToList().ForEach(l => l.OnScrolled(this, x, y));
 
+		// The app's bindings update lists from its worker threads: one refresh at a time.
 		public virtual void SetAdapter(Adapter adapter)
 		{
-			Clear();
-			if (this.adapter != null)
-				this.adapter.Owner = null;
-			this.adapter = adapter;
-			if (adapter != null)
-				adapter.Owner = this;
-			Fill();
+			lock (holders)
+			{
+				Clear();
+				if (this.adapter != null)
+					this.adapter.Owner = null;
+				this.adapter = adapter;
+				if (adapter != null)
+					adapter.Owner = this;
+				Fill();
+			}
 		}
 
-		internal void Refresh() { Clear(); Fill(); }
+		internal void Refresh() { lock (holders) { Clear(); Fill(); } }
 		internal void Rebind(int position) { if (position >= 0 && position < holders.Count) adapter.OnBindViewHolder(holders[position], position); }
 
 		void Clear()

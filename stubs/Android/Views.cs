@@ -41,6 +41,7 @@ namespace Android.Views
 		public ViewGroup Parent { get; internal set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public bool IsFocused { get; private set; }
+		internal bool IsAttachedToWindow { get; private set; }
 		public IBinder WindowToken => null;
 		public event EventHandler Click;
 		public event EventHandler<TouchEventArgs> Touch;
@@ -55,6 +56,8 @@ namespace Android.Views
 		public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 		public View FindViewById(int id) => id == NoId ? null : FindViewTraversal(id);
 		internal virtual View FindViewTraversal(int id) => id == Id ? this : null;
+		internal virtual void DispatchAttachedToWindow() { IsAttachedToWindow = true; OnAttachedToWindow(); }
+		internal virtual void OnAttachedToWindow() { }
 		public virtual bool OnTouchEvent(MotionEvent e) => false;
 		protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
 
@@ -84,6 +87,7 @@ namespace Android.Views
 		public void RemoveAllViews() { children.ForEach(c => c.Parent = null); children.Clear(); }
 		internal override View FindViewTraversal(int id) => base.FindViewTraversal(id) ?? children.Select(c => c.FindViewTraversal(id)).FirstOrDefault(v => v != null);
 		public override View FindFocus() => base.FindFocus() ?? children.Select(c => c.FindFocus()).FirstOrDefault(v => v != null);
+		internal override void DispatchAttachedToWindow() { base.DispatchAttachedToWindow(); children.ToList().ForEach(c => c.DispatchAttachedToWindow()); }
 
 		public void AddView(View child)
 		{
@@ -91,6 +95,8 @@ namespace Android.Views
 				throw new InvalidOperationException("The specified child already has a parent.");
 			child.Parent = this;
 			children.Add(child);
+			if (IsAttachedToWindow)
+				child.DispatchAttachedToWindow();
 		}
 
 		public class LayoutParams : Java.Lang.Object
@@ -120,7 +126,7 @@ namespace Android.Views
 
 	public class Window : Java.Lang.Object
 	{
-		public Window(Context context) { DecorView = new Android.Widget.FrameLayout(context); }
+		public Window(Context context) { DecorView = new Android.Widget.FrameLayout(context); DecorView.DispatchAttachedToWindow(); }
 		public ViewGroup DecorView { get; }
 		public bool RequestFeature(WindowFeatures featureId) => true;
 		public void SetLayout(int width, int height) { }

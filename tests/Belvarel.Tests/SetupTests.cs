@@ -14,15 +14,12 @@ using Xunit;
 
 namespace Belvarel.Tests
 {
+    [Collection("App")]
     public class SetupTests
     {
         [Fact]
         public void SetupRegistersTheStartAndTheProjectsOwnServices()
         {
-            var root = Directory.CreateTempSubdirectory("belvarel-setup").FullName;
-            Android.App.Application.Context = new Android.App.Application();
-            Android.OS.Environment.ExternalStorageDirectory = new Java.IO.File(root);
-
             new Setup(Android.App.Application.Context).EnsureInitialized();
 
             Assert.IsType<MvxAppStart<SplashViewModel>>(Mvx.Resolve<IMvxAppStart>());

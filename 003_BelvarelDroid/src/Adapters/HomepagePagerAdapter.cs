@@ -84,10 +84,10 @@ namespace Belvarel.Droid.Adapters
             {
                 case 0:
                     var publicFragment = fragments.FirstOrDefault(x => x.Position == position)
-                        ?.Fragment as AllPhotosFragment;
+                        ?.Fragment as AllPhotosSubFragment;
                     if (publicFragment == null)
                     {
-                        publicFragment = new AllPhotosFragment
+                        publicFragment = new AllPhotosSubFragment
                         {
                             ViewModel = new AllPhotosSubViewModel()
                         };
@@ -107,10 +107,10 @@ namespace Belvarel.Droid.Adapters
                     return publicFragment;
                 case 1:
                     var privateFragment = fragments.FirstOrDefault(x => x.Position == position)
-                        ?.Fragment as FoldersFragment;
+                        ?.Fragment as FoldersSubFragment;
                     if (privateFragment == null)
                     {
-                        privateFragment = new FoldersFragment
+                        privateFragment = new FoldersSubFragment
                         {
                             ViewModel = new FoldersSubViewModel()
                         };

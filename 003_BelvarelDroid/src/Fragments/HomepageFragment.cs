@@ -61,13 +61,13 @@ namespace Belvarel.Droid.Fragments
 		/// </summary>
 		public void SaveViewModelStates()
 		{
-		    var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosFragment) as AllPhotosFragment;
+		    var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 		    if (allPhotosFragment != null)
             {
                 CurrentViewModel.AllPhotosViewModel = allPhotosFragment.ViewModel as AllPhotosSubViewModel;
             }
 
-            var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersFragment) as FoldersFragment;
+            var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 		    if (foldersFragment != null)
 		    {
 		        CurrentViewModel.FoldersViewModel = foldersFragment.ViewModel as FoldersSubViewModel;
@@ -82,14 +82,14 @@ namespace Belvarel.Droid.Fragments
 		{
 			var loader = Mvx.Resolve<IMvxViewModelLoader>();
 
-			var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosFragment) as AllPhotosFragment;
+			var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 			if (allPhotosFragment != null && allPhotosFragment.ViewModel == null)
 			{
 			    allPhotosFragment.ViewModel = (CurrentViewModel.AllPhotosViewModel ?? loader.LoadViewModel(
 			                                       new MvxViewModelRequest(typeof(AllPhotosSubViewModel)))) as AllPhotosSubViewModel;
 			}
 
-			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersFragment) as FoldersFragment;
+			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 			if (foldersFragment != null && foldersFragment.ViewModel == null)
 			{
 				foldersFragment.ViewModel = (CurrentViewModel.FoldersViewModel ?? loader.LoadViewModel(

@@ -108,13 +108,16 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         void Refresh()
         {
-            RemoveAllViews();
-            for (var i = 0; i < Adapter.Count; i++)
+            lock (Adapter)
             {
-                var item = Adapter.GetRawItem(i);
-                var view = Adapter.GetView(i, null, this);
-                view.Click += (s, e) => MvxAttributeHelpers.Click(ItemClick, item);
-                AddView(view);
+                RemoveAllViews();
+                for (var i = 0; i < Adapter.Count; i++)
+                {
+                    var item = Adapter.GetRawItem(i);
+                    var view = Adapter.GetView(i, null, this);
+                    view.Click += (s, e) => MvxAttributeHelpers.Click(ItemClick, item);
+                    AddView(view);
+                }
             }
         }
     }

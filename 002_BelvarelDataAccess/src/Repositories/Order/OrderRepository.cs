@@ -49,12 +49,12 @@ namespace Belvarel.DataAccess.Repositories.Order
 				var settings = await settingsDbRepository.GetSettings("PhotographerAddress");
 			    var result = await GetMissingPhotos(myorder, settings?.Value);
 			    if (result == null)
-			        return true;
+			        return false;
                 else
 			        missingImages = result.Data as List<OrderInfo.ProductInfo>;
 			}
 		    
-			return myorder == null || (myorder.Id == 0 && missingImages?.Count == 0);
+			return myorder == null || missingImages?.Count == 0;
 		}
 
 		public Task<List<OrderItem>> GetOrdersList()

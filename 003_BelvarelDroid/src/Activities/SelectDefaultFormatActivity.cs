@@ -1,0 +1,17 @@
+using Android.App;
+using Android.OS;
+using Galnolio.MvvmCross.Core.Droid;
+
+namespace Belvarel.Droid.Activities
+{
+	[Activity]
+	public class SelectDefaultFormatActivity : BaseActivity<SelectDefaultFormatViewModel>
+	{
+		protected override void OnCreate (Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+
+			SetContentView(Resource.Layout.activity_select_default_format);
+		}
+	}
+}
