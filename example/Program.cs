@@ -57,7 +57,7 @@ static class Program
 		screen = Console.Out;
 		Console.SetOut(Console.Error);
 		Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
-		screen.WriteLine("commands: tap ID [N] | type ID TEXT | back | push TEXT | quit");
+		screen.WriteLine("commands: tap ID [N] | type ID TEXT | scroll ID | back | push TEXT | quit");
 		while (true)
 		{
 			screen.WriteLine(Settle());
@@ -110,6 +110,13 @@ static class Program
 					text.Text = rest.Substring(words[1].Length).Trim();
 				else
 					screen.WriteLine("! no text field " + words.ElementAtOrDefault(1));
+				break;
+			case "scroll":
+				// A swipe up on the list: it scrolls down.
+				if (Find(rest).FirstOrDefault() is RecyclerView recycler)
+					recycler.ScrollBy(0, 100);
+				else
+					screen.WriteLine("! no list " + rest);
 				break;
 			case "back":
 				Application.Activities.LastOrDefault()?.OnBackPressed();

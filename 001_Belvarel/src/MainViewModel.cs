@@ -134,7 +134,7 @@ namespace Belvarel
         /// </summary>
         public void ShowPopup(string message, string accept, string cancel, Action cancelAction, Action acceptAction)
         {
-            ConfirmationPopup.Show(message, accept, cancel, () => { cancelAction(); ConfirmationPopup.Hide();}, () => { acceptAction(); ConfirmationPopup.Hide();});
+            ConfirmationPopup.Show(message, cancel, accept, () => { cancelAction(); ConfirmationPopup.Hide();}, () => { acceptAction(); ConfirmationPopup.Hide();});
         }
     }
 }

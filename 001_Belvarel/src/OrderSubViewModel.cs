@@ -170,9 +170,9 @@ namespace Belvarel
 				{
                     // Items whose product is no longer offered are deleted from the repository,
                     // not just hidden from the list.
-                    if(products.Find(x => x.Id == order.Product.Id) == null)
+                    if(products.Find(x => x.Id == order.ProductId) == null)
                     {
-                        Logger.Instance.Warning($"Product {order.Product.Name} is no exist");
+                        Logger.Instance.Warning($"Product {order.ProductId} is no exist");
                         await repo.RemoveOrderItem(order);
                         continue;
                     }

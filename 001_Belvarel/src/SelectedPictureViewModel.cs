@@ -168,7 +168,7 @@ namespace Belvarel
 		{
 
 			// Counts are capped at 999 prints per photo.
-			if (imageFacade.Count < 999)
+			if (imageFacade.Product == null || imageFacade.Count < 999)
 			{
 				var repo = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
 
@@ -203,7 +203,7 @@ namespace Belvarel
 				}
 				repo.AddOrderItem(order);
 				// Orders are read back from the repository so the facade shows the stored count.
-				imageFacade.LocalImage.Orders = repo.GetOrdersForImage(imageFacade.LocalImage.Id, imageFacade.Product.Id);
+				imageFacade.LocalImage.Orders = repo.GetOrdersForImage(imageFacade.LocalImage.Id);
 				imageFacade.RefreshData();
 			}
 		}
@@ -226,9 +226,8 @@ namespace Belvarel
 						var single = State.ImageGroups[i].Items.Where(x => x.Item.Id == imageFacade.LocalImage.Id).FirstOrDefault();
 						if (single != null)
 						{
-							// Clears the cached orders on the matching group item so the groups
-							// show no prints for it.
-							single.Item.Orders.Clear();
+							// Drops this product's cached order on the matching group item.
+							single.Item.Orders.RemoveAll(x => x.ProductId == imageFacade.Product.Id);
 							break;
 						}
 					}

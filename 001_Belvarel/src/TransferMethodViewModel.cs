@@ -83,7 +83,7 @@ namespace Belvarel
                     OrderItemCollection = items.Select(x => new OrderInfo.ProductInfo { ProductId = x.ProductId, Quantity = x.Count, Name = x.ImagePath, FileName = x.FileName }).ToList()
                 };
                 var order = (await orderRepository.SendOrderInfo(orderInfo, State.Photographer.Token, address))?.Data as MyOrder;
-                int missing = order == null ? items.Count : await UploadPhotos(order, items, address);
+                int missing = order == null ? Math.Max(1, items.Count) : await UploadPhotos(order, items, address);
 
                 if (missing > 0)
                 {

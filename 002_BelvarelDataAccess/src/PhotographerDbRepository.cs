@@ -11,12 +11,12 @@ namespace Belvarel.DataAccess
         {
         }
 
-		public Task<Photographer> GetPhotographer()
+		public Task<Photographer> GetPhotographer(string token = null)
 		{
 			Photographer photographer;
 			lock (DatabaseConnection.DatabaseLock)
 			{
-				photographer = DatabaseConnection.Connection.Table<Photographer>().FirstOrDefault();
+				photographer = DatabaseConnection.Connection.Table<Photographer>().ToList().FirstOrDefault(x => token == null || x.Token == token);
 			}
 			return Task.FromResult<Photographer>(photographer);
 		}

@@ -28,7 +28,7 @@ namespace Belvarel.DataAccess
             }
             else
             {
-                Photographer photographer = await photographerDbRepository.GetPhotographer();
+                Photographer photographer = await photographerDbRepository.GetPhotographer(token);
 
                 if (photographer != null && response != null && response.Code == 402)
                 {

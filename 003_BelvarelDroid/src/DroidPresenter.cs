@@ -45,6 +45,9 @@ namespace Belvarel.Droid
                     pager.CurrentItem = request.ViewModelType == typeof(FoldersSubViewModel) ? 1 : 0;
                 return;
             }
+            // The tab shown stays as it is (asked to stay on Settings, its edits stay).
+            if (main.SupportFragmentManager.Fragments.Any(f => f.GetType() == fragmentType && f.View?.Parent == main.FindViewById(Resource.Id.main_content)))
+                return;
             var fragment = (MvxFragment)Activator.CreateInstance(fragmentType);
             fragment.ViewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
             main.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.main_content, fragment).Commit();

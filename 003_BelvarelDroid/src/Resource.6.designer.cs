@@ -127,6 +127,7 @@ namespace Belvarel.Droid {
 			public const int photo_item = 2131427359;
 			public const int product_item = 2131427360;
 			public const int ronin_confirmation_popup = 2131427361;
+			public const int selected_picture_item = 2131427400;
 		}
 
 		public partial class Style {

@@ -70,8 +70,8 @@ namespace Android.App
 		protected virtual void OnDestroy() { }
 		public virtual void OnBackPressed() => Finish();
 		internal void Create() { OnCreate(null); OnStart(); Resume(); }
-		internal void Resume() { if (!IsResumed) { IsResumed = true; OnResume(); } }
-		internal void Pause() { if (IsResumed) { IsResumed = false; OnPause(); } }
+		internal virtual void Resume() { if (!IsResumed) { IsResumed = true; OnResume(); } }
+		internal virtual void Pause() { if (IsResumed) { IsResumed = false; OnPause(); } }
 
 		public virtual void Finish()
 		{

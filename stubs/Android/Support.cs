@@ -16,6 +16,9 @@ namespace Android.Support.V4.App
 	{
 		AndroidX.Fragment.App.FragmentManager fragmentManager;
 		public AndroidX.Fragment.App.FragmentManager SupportFragmentManager => fragmentManager ??= new AndroidX.Fragment.App.FragmentManager(this);
+		// Its fragments follow the activity: they resume after it and pause before it.
+		internal override void Resume() { base.Resume(); SupportFragmentManager.Fragments.ToList().ForEach(f => f.Resume()); }
+		internal override void Pause() { SupportFragmentManager.Fragments.ToList().ForEach(f => f.Pause()); base.Pause(); }
 	}
 
 	public class Fragment : Java.Lang.Object
@@ -24,6 +27,7 @@ namespace Android.Support.V4.App
 		public Context Context => Activity;
 		public FragmentManager FragmentManager { get; private set; }
 		public global::Android.Views.View View { get; private set; }
+		bool isResumed;
 		public virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual global::Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 		public virtual void OnViewCreated(global::Android.Views.View view, Bundle savedInstanceState) { }
@@ -42,12 +46,16 @@ namespace Android.Support.V4.App
 			View = OnCreateView(LayoutInflater.From(Activity), container, null);
 			if (View != null)
 				OnViewCreated(View, null);
-			OnResume();
+			if (Activity.IsResumed)
+				Resume();
 		}
+
+		internal void Resume() { if (!isResumed) { isResumed = true; OnResume(); } }
+		internal void Pause() { if (isResumed) { isResumed = false; OnPause(); } }
 
 		internal void Detach()
 		{
-			OnPause();
+			Pause();
 			OnDestroy();
 			View?.Parent?.RemoveView(View);
 			View = null;

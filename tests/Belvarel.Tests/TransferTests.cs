@@ -43,7 +43,9 @@ namespace Belvarel.Tests
                 Assert.True(await Until(() => list.ChildCount > 0));
                 list.GetChildAt(0).PerformClick();
             }
-            return await AppFixture.WaitFor<MainActivity>();
+            var main = await AppFixture.WaitFor<MainActivity>();
+            await Shown<View>(main, Resource.Id.main_tab_order);
+            return main;
         }
 
         internal static async Task SignOut()
