@@ -62,7 +62,7 @@ namespace Belvarel
 
 		/// <summary>
 		/// LoadImages runs only before the first load completes, then ReloadImages runs. Both
-		/// return early while ShowLoading is true, so usually only one of them does work.
+		/// return early while ShowLoading is true, ReloadImages also before the first load.
 		/// </summary>
 		public override async void OnShow ()
 		{
@@ -258,7 +258,7 @@ namespace Belvarel
         /// </summary>
         public async Task ReloadImages()
         {
-            if (LocalImageRepository == null || ShowLoading)
+            if (LocalImageRepository == null || ShowLoading || !initialized)
                 return;
 
 			if (taskToken != null)

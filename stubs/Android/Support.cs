@@ -28,6 +28,7 @@ namespace Android.Support.V4.App
 		public FragmentManager FragmentManager { get; private set; }
 		public global::Android.Views.View View { get; private set; }
 		bool isResumed;
+		internal string Tag;
 		public virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual global::Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 		public virtual void OnViewCreated(global::Android.Views.View view, Bundle savedInstanceState) { }
@@ -110,14 +111,17 @@ namespace Android.Support.V4.App
 	public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
 	{
 		readonly FragmentManager fragmentManager;
-		readonly Dictionary<int, Fragment> items = new Dictionary<int, Fragment>();
 		public FragmentPagerAdapter(FragmentManager fm) { fragmentManager = fm; }
 		public abstract Fragment GetItem(int position);
 
+		// As on Android, the page's fragment the manager holds under the pager's tag for the position is used again; only a missing one comes from GetItem.
 		internal override global::Android.Views.View Instantiate(ViewGroup container, int position)
 		{
-			if (!items.TryGetValue(position, out var fragment))
-				items[position] = fragment = GetItem(position);
+			var tag = $"android:switcher:{container.Id}:{position}";
+			var fragment = fragmentManager.Fragments.FirstOrDefault(f => f.Tag == tag);
+			if (fragment == null && (fragment = GetItem(position)) != null)
+				fragment.Tag = tag;
+			fragment?.View?.Parent?.RemoveView(fragment.View);
 			fragmentManager.Add(fragment, container);
 			return fragment?.View;
 		}

@@ -396,7 +396,16 @@ namespace MvvmCross.Platforms.Android.Binding
                 var property = current.GetType().GetProperties().FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
                 leafOwner = current;
                 leafProperty = property;
-                current = property?.GetValue(current);
+                try
+                {
+                    current = property?.GetValue(current);
+                }
+                catch (TargetInvocationException e)
+                {
+                    // A source getter that throws leaves the target as it is.
+                    Console.Error.WriteLine($"MvxBind: {string.Join(".", path)} failed: {e.InnerException?.Message}");
+                    return;
+                }
             }
             if (source == null || mode == MvxBindingMode.OneWayToSource)
                 return;
