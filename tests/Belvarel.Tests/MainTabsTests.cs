@@ -20,7 +20,7 @@ using static Belvarel.Tests.TransferTests;
 
 namespace Belvarel.Tests
 {
-    // The jobs on Main's tabs, each from a saved session (TransferTests.SignIn) through the screens as a user taps them.
+    // The jobs on Main's tabs, from a saved session (TransferTests.SignIn), tapped as a user does.
     [Collection("App")]
     public class MainTabsTests
     {
@@ -28,7 +28,7 @@ namespace Belvarel.Tests
         readonly SettingsDbRepository settings = new SettingsDbRepository(BelvarelContext.Instance.DbConnection);
         readonly ViewState state = Mvx.Resolve<ViewState>();
 
-        // Photos in an album of the phone, one a day from the first date on, dated as their names say (IMG_yyyyMMdd).
+        // Photos in an album of the phone, one a day from the first date on (IMG_yyyyMMdd).
         static List<string> Photos(string album, DateTime first, int count)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "Pictures", album)).FullName;
@@ -44,17 +44,14 @@ namespace Belvarel.Tests
         static IEnumerable<View> All(View view) =>
             new[] { view }.Concat(view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
 
-        static IEnumerable<T> All<T>(View view, int id) where T : View => All(view).OfType<T>().Where(v => v.Id == id);
-
         static List<string> Images(View list) => All(list).OfType<ImageView>().Select(i => i.Bitmap?.Path).Where(p => p != null).ToList();
 
-        static List<string> Titles(View gallery) => All<TextView>(gallery, Resource.Id.title).Select(t => t.Text).ToList();
+        static List<string> Titles(View gallery) => All(gallery).OfType<TextView>().Where(t => t.Id == Resource.Id.title).Select(t => t.Text).ToList();
 
-        // The row of a list that shows the photo.
-        static View Row(ViewGroup list, string photo) =>
-            Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).First(r => Images(r).Contains(photo));
+        // The row (or grid cell) of a list that shows the photo.
+        static ViewGroup Row(View list, string photo) => All(list).OfType<ImageView>().First(i => i.Bitmap?.Path == photo).Parent;
 
-        // Scrolls the list down until the condition holds, again (as a user does) when a scroll came while a batch was loading.
+        // Scrolls the list down until the condition holds; again, as a user does, if a batch was still loading.
         static async Task<bool> ScrollToEnd(Activity activity, RecyclerView list, Func<bool> done)
         {
             for (var i = 0; i < 5 && !done(); i++)
@@ -81,6 +78,9 @@ namespace Belvarel.Tests
             LocalImageRepository.AllImagesInitialized = false;
             return await SignIn();
         }
+
+        Task Put(string photo, int product, int count) =>
+            orders.AddOrderItem(new OrderItem { ProductId = product, Count = count, FileName = Path.GetFileName(photo), LocalImageId = photo, ImagePath = photo });
 
         async Task Clean(IEnumerable<string> photos)
         {
@@ -109,7 +109,7 @@ namespace Belvarel.Tests
                 Assert.Equal(ViewStates.Visible, main.FindViewById(Resource.Id.main_confirmation).Visibility);
                 Assert.Equal("Leave without saving your changes?", Text(main, Resource.Id.ConfirmationTextLabel));
 
-                // No: Settings stays with what was typed; Yes: the tab changes and Settings comes back with the saved values.
+                // No: Settings keeps what was typed; Yes: the tab changes, and Settings shows the saved values again.
                 Tap(main, Resource.Id.NoButton);
                 Assert.Equal("Ann Leeds", Text(content, Resource.Id.name));
                 Tap(main, Resource.Id.main_tab_order);
@@ -143,7 +143,7 @@ namespace Belvarel.Tests
                 Assert.True(await ScrollToEnd(main, gallery, () => Images(gallery).Contains(photos[0])));
                 Assert.Equal(new[] { "August 2024", "July 2024" }, Titles(gallery).SkipWhile(t => t != "August 2024").Take(2));
 
-                var box = Row(All<ViewGroup>(gallery, Resource.Id.grid).First(g => Images(g).Contains(photos[0])), photos[0]).FindViewById<CheckBox>(Resource.Id.checkbox);
+                var box = Row(gallery, photos[0]).FindViewById<CheckBox>(Resource.Id.checkbox);
                 box.PerformClick();
                 Assert.True(box.Checked);
                 Assert.Equal((state.DefaultProduct.Id, 1), orders.GetOrdersForImage(photos[0]).Select(o => (o.ProductId, o.Count)).Single());
@@ -186,13 +186,13 @@ namespace Belvarel.Tests
             }
         }
 
-        // Opens the selected picture screen from the photo's square on the all photos tab and returns the photo's page.
+        // Opens the selected picture screen from the photo's square on the all photos tab; returns the photo's page.
         static async Task<View> Open(MainActivity main, string photo)
         {
             var gallery = await Shown<RecyclerView>(main, Resource.Id.gallery);
             // The screen takes its photos from the gallery's groups in the app's state.
             Assert.True(await Until(() => Images(gallery).Contains(photo) && Mvx.Resolve<ViewState>().ImageGroups?.Any(g => g.ClearItems.Any(i => i.Id == photo)) == true));
-            Row(All<ViewGroup>(gallery, Resource.Id.grid).First(g => Images(g).Contains(photo)), photo).FindViewById(Resource.Id.imageView).PerformClick();
+            Row(gallery, photo).FindViewById(Resource.Id.imageView).PerformClick();
             var pages = await Shown<RecyclerView>(await AppFixture.WaitFor<SelectedPictureActivity>(), Resource.Id.recycler_view);
             Assert.True(await Until(() => Images(pages).Contains(photo)));
             return Row(pages, photo);
@@ -205,7 +205,7 @@ namespace Belvarel.Tests
             try
             {
                 var main = await Start();
-                await orders.AddOrderItem(new OrderItem { ProductId = 3, Count = 1, FileName = "a", LocalImageId = photos[0], ImagePath = photos[0] });
+                await Put(photos[0], 3, 1);
                 var page = await Open(main, photos[0]);
                 var pages = (ViewGroup)page.Parent;
                 Assert.Equal(Images(main.FindViewById(Resource.Id.gallery)).Count, pages.ChildCount);
@@ -249,7 +249,7 @@ namespace Belvarel.Tests
             try
             {
                 var main = await Start();
-                await orders.AddOrderItem(new OrderItem { ProductId = 3, Count = 3, FileName = "a", LocalImageId = photos[0], ImagePath = photos[0] });
+                await Put(photos[0], 3, 3);
                 await Open(main, photos[0]);
                 Tap(Application.Activities.Last(), Resource.Id.more_formats_button);
                 var list = await Shown<RecyclerView>(await AppFixture.WaitFor<MoreFormatsListActivity>(), Resource.Id.recycler_view);
@@ -278,7 +278,7 @@ namespace Belvarel.Tests
                 var main = await SignIn();
                 File.Delete(photos[2]);
                 foreach (var (photo, product, count) in new[] { (photos[0], 1, 2), (photos[1], 3, 1), (photos[2], 1, 1), (photos[0], 99, 1) })
-                    await orders.AddOrderItem(new OrderItem { ProductId = product, Count = count, FileName = "a", LocalImageId = photo, ImagePath = photo });
+                    await Put(photo, product, count);
                 Tap(main, Resource.Id.main_tab_order);
                 var list = main.FindViewById<RecyclerView>(Resource.Id.recycler_view);
                 Assert.True(await Until(() => list.ChildCount == 2));

@@ -1,21 +1,6 @@
-using MvvmCross.ViewModels;
-
 namespace Belvarel.Droid.Services
 {
-    public class ShareMiuiPopup : MvxNotifyPropertyChanged
+    public class ShareMiuiPopup : SharePhotosPopup
     {
-        private bool isDoNotShowAgainChecked;
-        public bool IsDoNotShowAgainChecked
-        {
-            get
-            {
-                return isDoNotShowAgainChecked;
-            }
-            set
-            {
-                isDoNotShowAgainChecked = value;
-                RaisePropertyChanged(() => IsDoNotShowAgainChecked);
-            }
-        }
     }
 }
