@@ -57,11 +57,16 @@ namespace Belvarel.Tests
             Application.Activities.LastOrDefault()?.FinishAffinity();
         }
 
+        // The app works on other threads and rebuilds its lists: the condition must hold on three checks in a row.
         internal static async Task<bool> Until(Func<bool> condition, int seconds = 20)
         {
-            for (var i = 0; i < seconds * 10 && !condition(); i++)
+            for (int i = 0, held = 0; i < seconds * 10; i++)
+            {
+                if ((held = condition() ? held + 1 : 0) == 3)
+                    return true;
                 await Task.Delay(100);
-            return condition();
+            }
+            return false;
         }
 
         // A view of an activity once its layout is set: the app may start an activity from another thread.
