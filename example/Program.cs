@@ -21,12 +21,15 @@ using Firebase.Messaging;
 using MvvmCross.Platforms.Android.Binding.Views;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
+using WindowsAzure.Messaging;
 
 static class Program
 {
 	static readonly Dictionary<int, string> ids = typeof(Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static)
 		.GroupBy(f => (int)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
 	static int toastsSeen;
+	// Registrations already printed; each Register call makes its own tags array, so a re-registration counts as new.
+	static (string Handle, string[] Tags)[] registrationsSeen = { };
 	static TextWriter screen;
 
 	static void Main(string[] args)
@@ -52,16 +55,21 @@ static class Program
 		CrossPermissions.Current.Granted.UnionWith(new[] { Permission.Storage, Permission.Photos });
 		Application.AssetsFolder = Path.Combine(AppContext.BaseDirectory, "Assets");
 		Application.Launcher = typeof(LauncherActivity);
+		// The device's language, as a Unix shell gives it: de_DE.UTF-8 -> de; unset, C or POSIX -> en.
+		var language = (Environment.GetEnvironmentVariable("LANG") ?? "").Split('_', '.', '@')[0];
+		Java.Util.Locale.Default = new Java.Util.Locale(language is "" or "C" or "POSIX" ? "en" : language);
 
 		// The screen goes to the standard output, the app's own log to the error output.
 		screen = Console.Out;
 		Console.SetOut(Console.Error);
 		Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
-		screen.WriteLine("commands: tap ID [N] | type ID TEXT | scroll ID | back | push TEXT | quit");
+		screen.WriteLine("commands: tap ID [N] | type ID TEXT | scroll ID | back | push TEXT | launch | quit");
 		while (true)
 		{
 			screen.WriteLine(Settle());
 			toastsSeen = Toast.Shown.Count;
+			lock (NotificationHub.Registrations)
+				registrationsSeen = NotificationHub.Registrations.ToArray();
 			screen.Write("> ");
 			var line = Console.ReadLine()?.Trim();
 			if (line == null || line == "quit")
@@ -123,6 +131,11 @@ static class Program
 				break;
 			case "push":
 				new FirebaseMessageHandlerService().OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["message"] = rest }));
+				break;
+			case "launch":
+				// As closing the app from the recent apps and tapping its icon do: the activities end, the process and its data stay.
+				Application.Activities.LastOrDefault()?.FinishAffinity();
+				Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
 				break;
 			default:
 				screen.WriteLine("! unknown command");
@@ -194,6 +207,9 @@ static class Program
 		}
 		foreach (var toast in Toast.Shown.Skip(toastsSeen).ToArray())
 			s.AppendLine("-- toast: " + toast);
+		lock (NotificationHub.Registrations)
+			foreach (var (handle, tags) in NotificationHub.Registrations.Except(registrationsSeen))
+				s.AppendLine($"-- push registration: {handle} tags {string.Join(" ", tags)}");
 		foreach (var (id, notification) in Application.Notifications.Notifications.ToArray())
 			s.AppendLine($"-- notification {id}: {notification.Title}: {notification.Text}");
 		return s.ToString().TrimEnd();
