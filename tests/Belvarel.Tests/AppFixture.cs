@@ -3,6 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
+using Android.Views;
+using Belvarel.DataAccess;
 using Belvarel.Droid;
 using Belvarel.Droid.Activities;
 using Plugin.Permissions;
@@ -41,6 +44,53 @@ namespace Belvarel.Tests
             for (var i = 0; i < seconds * 10 && !(Application.Activities.LastOrDefault() is T); i++)
                 await Task.Delay(100);
             return Application.Activities.LastOrDefault() as T;
+        }
+
+        // A saved session as a login leaves it, started from the launcher: Welcome, the format choice when no default is known, Main.
+        public static async Task<MainActivity> SignIn()
+        {
+            PhotographerManager.SaveUserData("Ann Lee", "6912345678");
+            PhotographerManager.SavePhotographerToken("t1");
+            Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
+            (await Shown<View>(await WaitFor<WelcomeActivity>(), Resource.Id.ContinueButton)).PerformClick();
+            Assert.True(await Until(() => Application.Activities.LastOrDefault() is SelectDefaultFormatActivity || Application.Activities.LastOrDefault() is MainActivity));
+            if (Application.Activities.Last() is SelectDefaultFormatActivity select)
+            {
+                var list = await Shown<ViewGroup>(select, Resource.Id.recycler_view);
+                Assert.True(await Until(() => list.ChildCount > 0));
+                list.GetChildAt(0).PerformClick();
+            }
+            var main = await WaitFor<MainActivity>();
+            await Shown<View>(main, Resource.Id.main_tab_order);
+            return main;
+        }
+
+        public static async Task SignOut()
+        {
+            var settings = new SettingsDbRepository(BelvarelContext.Instance.DbConnection);
+            foreach (var key in new[] { "PhotographerToken", "UserName", "UserPhone", "GsmTransfer" })
+                if (await settings.GetSettings(key) is DataAccess.Settings setting)
+                    settings.Delete(setting);
+            Application.Activities.LastOrDefault()?.FinishAffinity();
+        }
+
+        // The app works on other threads and rebuilds its lists: the condition must hold on three checks in a row.
+        public static async Task<bool> Until(Func<bool> condition, int seconds = 20)
+        {
+            for (int i = 0, held = 0; i < seconds * 10; i++)
+            {
+                if ((held = condition() ? held + 1 : 0) == 3)
+                    return true;
+                await Task.Delay(100);
+            }
+            return false;
+        }
+
+        // A view of an activity once its layout is set: the app may start an activity from another thread.
+        public static async Task<T> Shown<T>(Activity activity, int id) where T : View
+        {
+            Assert.True(await Until(() => activity.FindViewById<T>(id) != null));
+            return activity.FindViewById<T>(id);
         }
 
         public void Dispose()

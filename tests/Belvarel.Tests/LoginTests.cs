@@ -15,7 +15,7 @@ using Belvarel.Droid.Activities;
 using Microsoft.AppCenter.Crashes;
 using MvvmCross;
 using Xunit;
-using static Belvarel.Tests.TransferTests;
+using static Belvarel.Tests.AppFixture;
 
 namespace Belvarel.Tests
 {

@@ -16,11 +16,11 @@ using Belvarel.Droid;
 using Belvarel.Droid.Activities;
 using MvvmCross;
 using Xunit;
-using static Belvarel.Tests.TransferTests;
+using static Belvarel.Tests.AppFixture;
 
 namespace Belvarel.Tests
 {
-    // The jobs on Main's tabs, from a saved session (TransferTests.SignIn), tapped as a user does.
+    // The jobs on Main's tabs, from a saved session (AppFixture.SignIn), tapped as a user does.
     [Collection("App")]
     public class MainTabsTests
     {

@@ -15,6 +15,7 @@ using Belvarel.Droid;
 using Belvarel.Droid.Activities;
 using MvvmCross;
 using Xunit;
+using static Belvarel.Tests.AppFixture;
 
 namespace Belvarel.Tests
 {
@@ -27,53 +28,6 @@ namespace Belvarel.Tests
         public TransferTests(AppFixture app)
         {
             this.app = app;
-        }
-
-        // A saved session as a login leaves it, started from the launcher: Welcome, the format choice when no default is known, Main.
-        internal static async Task<MainActivity> SignIn()
-        {
-            PhotographerManager.SaveUserData("Ann Lee", "6912345678");
-            PhotographerManager.SavePhotographerToken("t1");
-            Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
-            (await Shown<View>(await AppFixture.WaitFor<WelcomeActivity>(), Resource.Id.ContinueButton)).PerformClick();
-            Assert.True(await Until(() => Application.Activities.LastOrDefault() is SelectDefaultFormatActivity || Application.Activities.LastOrDefault() is MainActivity));
-            if (Application.Activities.Last() is SelectDefaultFormatActivity select)
-            {
-                var list = await Shown<ViewGroup>(select, Resource.Id.recycler_view);
-                Assert.True(await Until(() => list.ChildCount > 0));
-                list.GetChildAt(0).PerformClick();
-            }
-            var main = await AppFixture.WaitFor<MainActivity>();
-            await Shown<View>(main, Resource.Id.main_tab_order);
-            return main;
-        }
-
-        internal static async Task SignOut()
-        {
-            var settings = new SettingsDbRepository(BelvarelContext.Instance.DbConnection);
-            foreach (var key in new[] { "PhotographerToken", "UserName", "UserPhone", "GsmTransfer" })
-                if (await settings.GetSettings(key) is DataAccess.Settings setting)
-                    settings.Delete(setting);
-            Application.Activities.LastOrDefault()?.FinishAffinity();
-        }
-
-        // The app works on other threads and rebuilds its lists: the condition must hold on three checks in a row.
-        internal static async Task<bool> Until(Func<bool> condition, int seconds = 20)
-        {
-            for (int i = 0, held = 0; i < seconds * 10; i++)
-            {
-                if ((held = condition() ? held + 1 : 0) == 3)
-                    return true;
-                await Task.Delay(100);
-            }
-            return false;
-        }
-
-        // A view of an activity once its layout is set: the app may start an activity from another thread.
-        internal static async Task<T> Shown<T>(Activity activity, int id) where T : View
-        {
-            Assert.True(await Until(() => activity.FindViewById<T>(id) != null));
-            return activity.FindViewById<T>(id);
         }
 
         // Photos on the phone's storage, put in the basket as the gallery puts them (product 1).

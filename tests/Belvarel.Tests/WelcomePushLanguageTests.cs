@@ -16,7 +16,7 @@ using Galnolio.MvvmCross.TranslatePlugin;
 using MvvmCross;
 using WindowsAzure.Messaging;
 using Xunit;
-using static Belvarel.Tests.TransferTests;
+using static Belvarel.Tests.AppFixture;
 
 namespace Belvarel.Tests
 {
