@@ -77,8 +77,7 @@ namespace Belvarel.DataAccess
 
             try
             {
-				HttpResponseMessage response = await request.GetResponse().ConfigureAwait(false);
-				Stream responseStream = response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : Stream.Null;
+				Stream responseStream = await request.GetStreamResponse().ConfigureAwait(false);
 				byte[] image = null;
 				if (responseStream.Length > 0)
 				{

@@ -64,9 +64,7 @@ namespace Belvarel.DataAccess
             request.Parameters.Add("type", "product");
             request.Parameters.Add("id", productId);
 
-            HttpResponseMessage response = await request.GetResponse().ConfigureAwait(false);
-            if (!response.IsSuccessStatusCode) return null;
-            Stream stream = await response.Content.ReadAsStreamAsync();
+            Stream stream = await request.GetStreamResponse().ConfigureAwait(false);
             byte[] image = null;
 
             using (MemoryStream ms = new MemoryStream())

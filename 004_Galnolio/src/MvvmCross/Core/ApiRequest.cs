@@ -82,10 +82,13 @@ namespace Galnolio.MvvmCross.Core
             return await response.Content.ReadAsStringAsync();
         }
 
+        /// <summary>
+        /// A failed request gives an empty stream: its error body is not the resource asked for.
+        /// </summary>
         public async Task<Stream> GetStreamResponse()
         {
             var response = await this.GetResponse();
-            return await response.Content.ReadAsStreamAsync();
+            return response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync() : Stream.Null;
         }
 
         public async Task<byte[]> GetByteArrayResponse()
