@@ -112,7 +112,7 @@ namespace Belvarel
         /// </summary>
         public async Task<string> FindPhotographerPc(string ipAddress)
         {
-            foreach (int octet in new[] { State.MagicWifiAddress }.Concat(Enumerable.Range(1, 254)))
+            foreach (int octet in new[] { State.MagicWifiAddress }.Concat(Enumerable.Range(1, 254)).Distinct())
             {
                 if (octet > 0 && octet < 255 && await photographerRepository.GetPhotographerIpReachability(ipAddress, octet))
                 {
