@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Views;
+using Android.Widget;
 using Belvarel.DataAccess;
 using Belvarel.Droid;
 using Belvarel.Droid.Activities;
@@ -63,6 +64,18 @@ namespace Belvarel.Tests
             var main = await WaitFor<MainActivity>();
             await Shown<View>(main, Resource.Id.main_tab_order);
             return main;
+        }
+
+        // The login form as a user fills it in from the launcher, then Log in tapped.
+        public static async Task<LoginActivity> LogIn(string name, string phone, string code)
+        {
+            Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
+            var login = await WaitFor<LoginActivity>();
+            (await Shown<EditText>(login, Resource.Id.NameInput)).Text = name;
+            login.FindViewById<EditText>(Resource.Id.PhoneInput).Text = phone;
+            login.FindViewById<EditText>(Resource.Id.PasswordInput).Text = code;
+            login.FindViewById(Resource.Id.AcceptButton).PerformClick();
+            return login;
         }
 
         public static async Task SignOut()

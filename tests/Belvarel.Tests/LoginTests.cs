@@ -42,17 +42,6 @@ namespace Belvarel.Tests
                 File.Delete(Stored(name));
         }
 
-        static async Task<LoginActivity> LogIn(string name, string phone, string code)
-        {
-            Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
-            var login = await AppFixture.WaitFor<LoginActivity>();
-            (await Shown<EditText>(login, Resource.Id.NameInput)).Text = name;
-            login.FindViewById<EditText>(Resource.Id.PhoneInput).Text = phone;
-            login.FindViewById<EditText>(Resource.Id.PasswordInput).Text = code;
-            login.FindViewById(Resource.Id.AcceptButton).PerformClick();
-            return login;
-        }
-
         [Fact]
         public async Task AKnownCodeDownloadsBrandingAndProductsSavesTheSessionLoadsThePhotosThenPromotionAndTheDefaultFormat()
         {

@@ -64,12 +64,7 @@ namespace Belvarel.Tests
             File.WriteAllText(photographers, original.TrimEnd().TrimEnd(']') + ",{\"Token\":\"code1\",\"Id\":\"p1\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"CreateDate\":\"2025-01-01T00:00:00\",\"ModificationDate\":\"2025-01-02T00:00:00\"}]");
             try
             {
-                Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
-                var login = await AppFixture.WaitFor<LoginActivity>();
-                (await Shown<EditText>(login, Resource.Id.NameInput)).Text = "Ann Lee";
-                login.FindViewById<EditText>(Resource.Id.PhoneInput).Text = "6912345678";
-                login.FindViewById<EditText>(Resource.Id.PasswordInput).Text = "CODE1";
-                login.FindViewById(Resource.Id.AcceptButton).PerformClick();
+                await LogIn("Ann Lee", "6912345678", "CODE1");
                 Assert.NotNull(await AppFixture.WaitFor<SelectDefaultFormatActivity>());
                 Assert.True(await Until(() => { lock (NotificationHub.Registrations) return NotificationHub.Registrations.Any(r => r.Handle == "device-token" && r.Tags.SequenceEqual(new[] { "code1" })); }));
 
