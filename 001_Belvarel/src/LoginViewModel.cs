@@ -191,10 +191,6 @@ namespace Belvarel
 
                 notificationHub.UnregisterAzureNotificationHub();
             }
-
-            // This runs after the branch above, so the code field always starts with this value,
-            // whatever the branch set.
-            PasswordInput = "sdemo";
         }
 
         private void ClearErrors()

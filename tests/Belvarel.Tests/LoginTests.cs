@@ -132,6 +132,7 @@ namespace Belvarel.Tests
                 var login = await AppFixture.WaitFor<LoginActivity>();
                 Assert.Equal("Bo Dahl", (await Shown<EditText>(login, Resource.Id.NameInput)).Text);
                 Assert.Equal("6912345678", login.FindViewById<EditText>(Resource.Id.PhoneInput).Text);
+                Assert.Equal("", login.FindViewById<EditText>(Resource.Id.PasswordInput).Text);
 
                 // An unknown code, then the ended one: the code's error, and the saved session stays as it was.
                 var error = login.FindViewById<TextView>(Resource.Id.PasswordIncorrectError);
