@@ -45,5 +45,22 @@ namespace Belvarel.Tests
                 Application.Activities.LastOrDefault()?.FinishAffinity();
             }
         }
+
+        [Fact]
+        public async Task ASavedSessionWhoseCodeTheServiceNoLongerKnowsLeadsToLogin()
+        {
+            var settings = new SettingsDbRepository(BelvarelContext.Instance.DbConnection);
+            PhotographerManager.SavePhotographerToken("gone1");
+            try
+            {
+                Application.Context.StartActivity(new Intent(Application.Context, typeof(LauncherActivity)));
+                Assert.NotNull(await AppFixture.WaitFor<LoginActivity>());
+            }
+            finally
+            {
+                settings.Delete(await settings.GetSettings("PhotographerToken"));
+                Application.Activities.LastOrDefault()?.FinishAffinity();
+            }
+        }
     }
 }
