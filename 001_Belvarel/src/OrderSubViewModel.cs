@@ -203,11 +203,9 @@ namespace Belvarel
 						ShowViewModel<MoreFormatsCarouselViewModel>();
 					});
 
-					orderStruct.OnRemoveAction = (obj) =>
+					orderStruct.OnRemoveAction = async (obj) =>
 					{
-						RemoveItem(obj.Order);
-						// The reload is started without waiting for the removal, so it can still
-						// see the removed item.
+						await RemoveItem(obj.Order);
 						LoadOrderList();
 						RaiseAllPropertiesChanged();
 					};
@@ -285,12 +283,11 @@ namespace Belvarel
 			State.MyCommand.Execute(tuple);
 		}
 
-		public void RemoveItems(List<OrderStruct> list)
+		public async void RemoveItems(List<OrderStruct> list)
 		{
             foreach (var order in list)
             {
-                // Removals are not awaited, so the reload below can run before they finish.
-                RemoveItem(order.Order);
+                await RemoveItem(order.Order);
             }
             LoadOrderList();
             RaiseAllPropertiesChanged();

@@ -137,7 +137,7 @@ namespace Belvarel
 		/// Removing deletes every order item for the image. Either way, Orders is re-read from the
 		/// database afterwards.
 		/// </summary>
-		public void OnAddOrRemoveSelected(LocalImage image)
+		public async void OnAddOrRemoveSelected(LocalImage image)
 		{
             var orderRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
 			if(!image.IsInOrder)
@@ -158,13 +158,13 @@ namespace Belvarel
 					Count = 1
 				};
 				
-				orderRepository.AddOrderItem(newOrder);
+				await orderRepository.AddOrderItem(newOrder);
 			}
 			else
 			{
                 foreach (var order in image.Orders)
                 {
-				    orderRepository.RemoveOrderItem(order);
+				    await orderRepository.RemoveOrderItem(order);
                 }
 			}
             image.Orders = orderRepository.GetOrdersForImage(image.Id);
@@ -219,6 +219,7 @@ namespace Belvarel
 			}
 			catch(Exception)
 			{
+				ShowLoading = false;
 			}
 		}
 
