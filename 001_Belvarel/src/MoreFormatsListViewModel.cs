@@ -72,10 +72,9 @@ namespace Belvarel
                 {
                     foreach (var o in orders)
                     {
-                        // Throws if State.SelectedImage or its LocalImage is null, unlike the
-                        // guarded check in LoadBackground; with several matching orders, the last
+                        // Guarded as in LoadBackground; with several matching orders, the last
                         // one wins.
-                        if (o.LocalImageId == State.SelectedImage.LocalImage.Id)
+                        if (State.SelectedImage != null && State.SelectedImage.LocalImage != null && o.LocalImageId == State.SelectedImage.LocalImage.Id)
                         {
                             order = o;
                         }

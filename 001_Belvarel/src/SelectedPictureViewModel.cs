@@ -85,8 +85,8 @@ namespace Belvarel
 				selectedImageId = State.SelectedImageId;
 				GetData();
 			}
-			// Throws if no image was selected yet, for example when GetData has not finished.
-			SelectedImage.RefreshData();
+			// Skipped while no image is selected yet, for example when GetData has not finished.
+			SelectedImage?.RefreshData();
 		}
 
 		public override void OnShow()
