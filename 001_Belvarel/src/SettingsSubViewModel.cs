@@ -45,9 +45,8 @@ namespace Belvarel
 			get { return phoneInput; }
 			set
 			{
-                // Null or empty input is ignored, so the field cannot be cleared here and keeps
-                // its last value.
-                if (string.IsNullOrEmpty(value))
+                // Null input is ignored; an emptied field is kept so saving reports it.
+                if (value == null)
                     return;
 
 				//reject '+' symbol in the middle of input
