@@ -286,10 +286,9 @@ namespace Belvarel
                                     {
                                         foreach (var priceListPrice in ProductPrices)
                                         {
-                                            // Every list entry is set to the same value derived
-                                            // from the running unit price, replacing its
+                                            // Each list entry takes the same percent of its own
                                             // per-quantity amount.
-                                            priceListPrice.Price = Math.Round((double)((float)item.AttributeDetails.PriceCorrectionPercent / 100 * price), 2);
+                                            priceListPrice.Price = Math.Round((double)((float)item.AttributeDetails.PriceCorrectionPercent / 100 * priceListPrice.Price), 2);
                                         }
                                     }
                                 }
@@ -349,9 +348,12 @@ namespace Belvarel
 
                             var oldItem = items.FirstOrDefault(x => x.Id == attribute.Id);
 #pragma warning disable S1067 // Expressions should not be too complex
-                            // Can be null if the id is missing from the details list; models are
-                            // built with that value as is.
-                            var attributeDetails = attrDetails.FirstOrDefault(x => x.Id == attributeDetailsId);
+                            // Skipped when the details or this id are missing from the details list.
+                            var attributeDetails = attrDetails?.FirstOrDefault(x => x.Id == attributeDetailsId);
+                            if (attributeDetails == null)
+                            {
+                                continue;
+                            }
                             if (oldItem == null)
                             {
                                 items.Add(new AttributeModel(attribute, attributeDetails, State, () =>
@@ -399,9 +401,9 @@ namespace Belvarel
 
         private void OnAccept()
         {
-            // Every attribute must have at least one selected detail; Items must already be loaded
-            // or this throws.
-            if (!Items.All(x => x.Details != null && x.Details.Any(y => y.IsSelected)))
+            // Every attribute must have at least one selected detail; with no attributes loaded
+            // there is nothing to choose.
+            if (Items != null && !Items.All(x => x.Details != null && x.Details.Any(y => y.IsSelected)))
             {
                 Notificator.ShowAlert(this.Translator.GetText("ChooseAttributes"));
                 return;

@@ -161,9 +161,9 @@ namespace Belvarel
 
                 if (products != null)
                 {
-                    // Top-level products with no category ids get a synthetic "Other" tile, added
+                    // Top-level products not deleted with no category ids get a synthetic "Other" tile, added
                     // last whatever the category positions.
-                    if (products.Any(x => x.MainProductId == null && (x.CategoryIds == null || !x.CategoryIds.Any())))
+                    if (products.Any(x => !x.IsDeleted && x.MainProductId == null && (x.CategoryIds == null || !x.CategoryIds.Any())))
                     {
                         string imagePath = Mvx.IoCProvider.Resolve<IPictureService>().GetLocalResourcePath("other_products.jpeg");
 

@@ -26,6 +26,8 @@ namespace Belvarel
         private string orderNote;
         private MvxCommand onAcceptCommand;
         private MvxCommand onCancelCommand;
+        private Action cancelAction;
+        private Action acceptAction;
 
         #endregion
 
@@ -156,6 +158,8 @@ namespace Belvarel
         public void Show(Action cancelAction, Action acceptAction)
         {
             IsShown = true;
+            this.cancelAction = cancelAction;
+            this.acceptAction = acceptAction;
 
             // Loading is fire-and-forget: Show returns before the saved address arrives, and the
             // fields fill in once the repository call completes.
@@ -209,11 +213,13 @@ namespace Belvarel
 
             // The popup closes after the save call regardless of whether the fields were filled.
             IsShown = false;
+            acceptAction?.Invoke();
         }
 
         private void OnCancel()
         {
             IsShown = false;
+            cancelAction?.Invoke();
         }
 
         #endregion

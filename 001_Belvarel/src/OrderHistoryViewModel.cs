@@ -134,17 +134,17 @@ namespace Belvarel
                     continue;
                 }
 
-                orderRepository.AddOrderItem(item);
+                await orderRepository.AddOrderItem(item);
             }
 
             if (brokenImages > 0)
             {
-                // Both buttons finish the same way, so the choice has no effect.
+                // Both buttons go on to the basket the same way, so the choice has no effect.
                 ConfirmationPopup.Show($"{brokenImages} of your pictures were not added to basket, because not all images exist",
                     Translator.GetText("CancelButton"),
                     Translator.GetText("Ok"),
-                    confirmAction: () => FinishTransaction(),
-                    cancelAction: () => FinishTransaction()
+                    confirmAction: () => { ConfirmationPopup.Hide(); NavigationService.Navigate<CategoryViewModel>(); },
+                    cancelAction: () => { ConfirmationPopup.Hide(); NavigationService.Navigate<CategoryViewModel>(); }
                 );
             }
             else

@@ -341,13 +341,13 @@ namespace Belvarel
                         continue;
                     }
 
-                    // A missing file name is replaced with Unix seconds plus ".jpg", for example
-                    // 1700000000.jpg. Items handled within the same second get the same name.
+                    // A missing file name is replaced with Unix seconds, the item's id and ".jpg", for
+                    // example 1700000000_3.jpg, so items handled within the same second differ.
                     if (string.IsNullOrEmpty(orderItem.FileName))
                     {
                         int unixTimestamp = (int)(DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1))).TotalSeconds;
                         var unixTime = unixTimestamp.ToString();
-                        orderItem.FileName = unixTime + ".jpg";
+                        orderItem.FileName = unixTime + "_" + orderItem.Id + ".jpg";
                     }
 
                     OrderInfo.ProductInfo productInfo = new OrderInfo.ProductInfo
@@ -525,10 +525,9 @@ namespace Belvarel
                 ProgressIndicator.SetTransferToUpload();
                 ProgressIndicator.IsCancelable = true;
                 ProgressIndicator.CancelAction = CancelSendingOrder;
-                // When the missing-photos list is empty or null, photoSendCount is 0 and 0f / 0
-                // gives NaN; casting NaN to int is unspecified in C#, so the value passed here
-                // depends on the runtime rather than on the order.
-                ProgressIndicator.SetPercentage(this.progress + (int)((photosSuccessfullySent / photoSendCount) * (100 - this.progress)));
+                // When the missing-photos list is empty or null, photoSendCount is 0 and the uploads
+                // add nothing.
+                ProgressIndicator.SetPercentage(this.progress + (photoSendCount == 0 ? 0 : (int)((photosSuccessfullySent / photoSendCount) * (100 - this.progress))));
 
                 do
                 {
@@ -620,6 +619,12 @@ namespace Belvarel
 
                             photo = null;
                         }
+
+                        // Photos that cannot be read or have no product would be asked for forever.
+                        if (productResponseIndex == 0 && productResponse.Count > 0)
+                        {
+                            wasAnyPhotoSent = false;
+                        }
                     }
 
                     if (await WaitForInternetConnectionIsOn())
@@ -676,7 +681,7 @@ namespace Belvarel
                         wasAnyPhotoSent = false;
                     }
                 }
-                while ((productResponse != null && productResponse.Count > 0) || wasAnyPhotoSent);
+                while ((productResponse == null || productResponse.Count > 0) && wasAnyPhotoSent);
 
                 bool sendCustomerMessageUnsuccessfull = false;
                 if (!string.IsNullOrWhiteSpace(ProgressIndicator.CustomMessage))
@@ -691,16 +696,17 @@ namespace Belvarel
                 }
 
                 await WaitForInternetConnectionIsOn();
-                // The order is marked done even if some photos are still missing or the message
-                // failed.
-                await orderRepository.SendOrderDone(order.OrderId);
+                // The order is marked done once no photo is missing, even if the message failed.
+                if (productResponse != null && productResponse.Count == 0)
+                {
+                    await orderRepository.SendOrderDone(order.OrderId);
+                }
 
                 ProgressIndicator.Hide();
 
                 // The order counts as delivered only when the server reports zero missing photos
                 // and any customer message went through; a null list, leftover photos or a failed
-                // message all lead to the problem popup instead, after the order has already been
-                // marked done on the server.
+                // message all lead to the problem popup instead.
                 if (productResponse != null && productResponse.Count == 0 && !sendCustomerMessageUnsuccessfull)
                 {
                     if (State.Images != null)

@@ -180,9 +180,9 @@ namespace Belvarel
         private async void OnShopPayment()
         {
             State.PaymentMethod = PaymentMethod.Shop;
-            // Shop and PayPal sends run at once only on Wi-Fi with internet. Otherwise a non-empty
-            // order goes to the choice of transfer method.
-            if (IsWiFiConnectionActive())
+            // A non-empty order is sent at once only on Wi-Fi with internet; otherwise it goes to
+            // the choice of transfer method.
+            if (!OrderIsEmpty && IsWiFiConnectionActive())
             {
                 await Send(PaymentMethod.Shop);
             }
@@ -291,10 +291,6 @@ namespace Belvarel
                     data.Country = userDeliveryAddress?.Country;
                 }
 
-                // The PayPal order id is cleared after being copied into data, so a retry of Send
-                // sends it as null.
-                State.PayPalOrderId = null;
-
                 MyOrder order = await orderRepository.GetMyOrder();
 
                 ProgressIndicator.SetPercentage(++progress);
@@ -356,10 +352,10 @@ namespace Belvarel
 
                     if (String.IsNullOrEmpty(orderItem.FileName))
                     {
-                        // Seconds since 1970 in UTC make the generated file name. Two items in the
-                        // same second get the same name, e.g. 1700000000.jpg for both.
+                        // Seconds since 1970 in UTC and the item's id make the generated file name,
+                        // e.g. 1700000000_3.jpg, so two items in the same second differ.
                         int timestamp = (int)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
-                        orderItem.FileName = timestamp.ToString() + ".jpg";
+                        orderItem.FileName = timestamp.ToString() + "_" + orderItem.Id + ".jpg";
                     }
 
                     OrderInfo.ProductInfo productInfo = new OrderInfo.ProductInfo
@@ -419,6 +415,8 @@ namespace Belvarel
                     {
                         order = (response.Data as MyOrder);
                         await orderRepository.SaveMyOrder(order);
+                        // Cleared once the order is registered, so a retry of Send still carries it.
+                        State.PayPalOrderId = null;
                     }
                 }
 
@@ -535,15 +533,14 @@ namespace Belvarel
                 ProgressIndicator.SetTransferToUpload();
                 ProgressIndicator.IsCancelable = true;
                 ProgressIndicator.CancelAction = CancelSendingOrder;
-                // countMax is zero when the server reports nothing missing; float division then
-                // gives NaN or infinity, and the int cast of that is not a meaningful percentage,
-                // so the bar may jump.
-                ProgressIndicator.SetPercentage(progress + (int)(count / countMax * (100 - progress)));
+                // countMax is zero when the server reports nothing missing; the uploads then add nothing.
+                ProgressIndicator.SetPercentage(progress + (countMax == 0 ? 0 : (int)(count / countMax * (100 - progress))));
 
                 bool isRepeating = true;
-                // isRepeating keeps the loop alive after an empty or null missing-photo list until
-                // the server confirms a count of zero, or until a cancel or stop flag ends it.
-                while ((productInfoList != null && productInfoList.Count > 0) || isRepeating)
+                // isRepeating keeps the loop alive while photos are missing or the list is null, until
+                // the server confirms a count of zero, a pass sends none of the missing photos, or a
+                // cancel or stop flag ends it.
+                while ((productInfoList == null || productInfoList.Count > 0) && isRepeating)
                 {
                     if (cancelSendingOrder || stopSendingOrder)
                     {
@@ -637,6 +634,12 @@ namespace Belvarel
 
                             image = null;
                         }
+
+                        // Photos that cannot be read or have no product would be asked for forever.
+                        if (i == 0 && productInfoList.Count > 0)
+                        {
+                            isRepeating = false;
+                        }
                     }
 
                     if (await WaitForInternetConnectionIsOn())
@@ -712,7 +715,11 @@ namespace Belvarel
                 }
 
                 await WaitForInternetConnectionIsOn();
-                await orderRepository.SendOrderDone(order.OrderId);
+                // Marked done only when no photo is missing any more.
+                if (productInfoList != null && productInfoList.Count == 0)
+                {
+                    await orderRepository.SendOrderDone(order.OrderId);
+                }
 
                 ProgressIndicator.Hide();
                 if (productInfoList != null && productInfoList.Count == 0 && !errorMessageSending)

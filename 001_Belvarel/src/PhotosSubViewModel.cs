@@ -78,74 +78,81 @@ namespace Belvarel
         }
 
         /// <summary>
-        /// async void: exceptions thrown here are not observed by any caller.
+        /// async void: exceptions thrown here are handed to ExceptionHandler.
         /// </summary>
         private async void OnOpenGallery()
         {
-            // The ?. only covers a null service result inside the await; awaiting a null task
-            // would still throw.
-            LocalImage localImage = await Mvx.IoCProvider.Resolve<IMediaService>()?.GalleryPicture();
-
-            if (localImage != null)
+            try
             {
-                var orderRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
+                // The ?. only covers a null service result inside the await; awaiting a null task
+                // would still throw.
+                LocalImage localImage = await Mvx.IoCProvider.Resolve<IMediaService>()?.GalleryPicture();
 
-                // Defaults are fetched lazily on first use. First() throws when the product list
-                // is empty.
-                if (State.DefaultProduct == null)
+                if (localImage != null)
                 {
-                    var products = await PhotographerManager.GetProducts();
-                    State.DefaultProduct = products.First();
-                    BelvarelContext.Instance.DefaultProduct = State.DefaultProduct;
-                }
+                    var orderRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
 
-                // If categories come back null, DefaultCategory stays null and reading its Id
-                // below throws.
-                if (State.DefaultCategory == null)
-                {
-                    var repository = new ProductRepository(
-                        BelvarelContext.Instance.DbConnection,
-                        BelvarelContext.Instance.WSUrl,
-                        BelvarelContext.Instance.WSUrlNew);
-
-                    var categories = await repository.GetCategories();
-                    if (categories != null)
+                    // Defaults are fetched lazily on first use. First() throws when the product list
+                    // is empty.
+                    if (State.DefaultProduct == null)
                     {
-                        State.DefaultCategory = categories.First();
+                        var products = await PhotographerManager.GetProducts();
+                        State.DefaultProduct = products.First();
+                        BelvarelContext.Instance.DefaultProduct = State.DefaultProduct;
                     }
+
+                    // If categories come back null, DefaultCategory stays null and reading its Id
+                    // below throws, which ExceptionHandler reports.
+                    if (State.DefaultCategory == null)
+                    {
+                        var repository = new ProductRepository(
+                            BelvarelContext.Instance.DbConnection,
+                            BelvarelContext.Instance.WSUrl,
+                            BelvarelContext.Instance.WSUrlNew);
+
+                        var categories = await repository.GetCategories();
+                        if (categories != null)
+                        {
+                            State.DefaultCategory = categories.First();
+                        }
+                    }
+
+                    string attributesId = null;
+
+                    // Attribute ids are stored as a JSON array; null when there are no default
+                    // attributes.
+                    if (State.DefaultAttributes != null && State.DefaultAttributes.Any())
+                    {
+                        attributesId = Newtonsoft.Json.JsonConvert.SerializeObject(
+                                State.DefaultAttributes?.Select(x => x.Id));
+                    }
+
+                    var orderItem = new DataAccess.Entities.OrderItem
+                    {
+                        FileName = localImage.FileName,
+                        LocalImageId = localImage.Id,
+                        ImagePath = localImage.ImagePath,
+                        ImageThumbnailPath = localImage.ThumbPath,
+                        ProductId = State.DefaultProduct.Id,
+                        CategoryId = State.DefaultCategory.Id,
+                        AttributesId = attributesId,
+                        IsFromGallery = true,
+                        Count = 1
+                    };
+
+                    // The item is added only if the product allows more items, but the tab switches to
+                    // the order either way.
+                    if (CheckIfCanAddMoreItems(State.DefaultProduct))
+                    {
+                        await orderRepository.AddOrderItem(orderItem);
+                    }
+
+                    messenger.Publish(new ChangeTabToOrderMessage(this));
                 }
-
-                string attributesId = null;
-
-                // Attribute ids are stored as a JSON array; null when there are no default
-                // attributes.
-                if (State.DefaultAttributes != null && State.DefaultAttributes.Any())
-                {
-                    attributesId = Newtonsoft.Json.JsonConvert.SerializeObject(
-                            State.DefaultAttributes?.Select(x => x.Id));
-                }
-
-                var orderItem = new DataAccess.Entities.OrderItem
-                {
-                    FileName = localImage.FileName,
-                    LocalImageId = localImage.Id,
-                    ImagePath = localImage.ImagePath,
-                    ImageThumbnailPath = localImage.ThumbPath,
-                    ProductId = State.DefaultProduct.Id,
-                    CategoryId = State.DefaultCategory.Id,
-                    AttributesId = attributesId,
-                    IsFromGallery = true,
-                    Count = 1
-                };
-
-                // The item is added only if the product allows more items, but the tab switches to
-                // the order either way.
-                if (CheckIfCanAddMoreItems(State.DefaultProduct))
-                {
-                    await orderRepository.AddOrderItem(orderItem);
-                }
-
-                messenger.Publish(new ChangeTabToOrderMessage(this));
+            }
+            catch (Exception e)
+            {
+                ExceptionHandler(e);
             }
         }
 

@@ -17,10 +17,9 @@ namespace Belvarel
 
         private bool isCanceled;
         /// <summary>
-        /// The timer field is static, so all instances share it; a second Show replaces the timer
-        /// the first one's handlers stop.
+        /// Each instance has its own timer; a second Show on the same instance replaces it.
         /// </summary>
-        private static System.Timers.Timer timer;
+        private System.Timers.Timer timer;
         private System.Threading.AutoResetEvent autoResetEvent;
         private Action acceptAction;
         private Action cancelAction;
@@ -170,9 +169,9 @@ namespace Belvarel
         {
             timer.Stop();
             IsShown = false;
-            // The cancel action stored in Show is never invoked here; only the task result reports
-            // the cancel.
             isCanceled = true;
+            // The cancel action runs before the waiting task is released.
+            cancelAction?.Invoke();
             autoResetEvent.Set();
         }
 

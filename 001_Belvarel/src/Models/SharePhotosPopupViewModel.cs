@@ -18,10 +18,9 @@ namespace Belvarel.Models
     {
         private readonly SettingsDbRepository settingsRepository;
         /// <summary>
-        /// Created once per instance and never renewed, so after the first Hide any later delay is
-        /// cancelled immediately.
+        /// Renewed on each show, so a Hide cancels only the delay of the current show.
         /// </summary>
-        private readonly CancellationTokenSource cancellationTokenSource;
+        private CancellationTokenSource cancellationTokenSource;
         public ITranslatePlugin Translator { get; set; }
         private string message;
         public string Message
@@ -85,6 +84,7 @@ namespace Belvarel.Models
             Message = Translator.GetText("SharePhotosMessage");
             Ok = Translator.GetText("Ok");
             DoNotShowAgain = Translator.GetText("DoNotShowAgain");
+            cancellationTokenSource = new CancellationTokenSource();
             ClosePopupAfterDelay();
         }
 

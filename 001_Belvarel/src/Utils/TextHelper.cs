@@ -33,8 +33,8 @@ namespace Belvarel.Utils
         }
 
         /// <summary>
-        /// Accepts names of word chars, dots and hyphens, and domains ending in one or more 2 or 3
-        /// letter parts. Null or blank input is invalid, and regex errors are treated as invalid.
+        /// Accepts names of word chars, dots and hyphens, and domains ending in one or more parts of
+        /// 2 or more word chars. Null or blank input is invalid, and regex errors are treated as invalid.
         /// </summary>
         public static bool IsValidEmail(string email)
         {
@@ -43,7 +43,7 @@ namespace Belvarel.Utils
 
             try
             {
-                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                 System.Text.RegularExpressions.Match match = regex.Match(email);
                 if (match.Success)
                     return true;
