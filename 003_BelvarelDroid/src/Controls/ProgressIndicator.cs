@@ -82,7 +82,7 @@ namespace Belvarel.Droid.Controls
                         var closeText = progressDialog.FindViewById<EditText>(Resource.Id.mvx_progress_custom_message_edit_text);
                         CustomMessage = closeText.Text;
 
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                         progressDialog = null;
                     }
 

@@ -113,9 +113,9 @@ namespace Belvarel.Droid.Services
                     }
                     else
                     {
-                        // Hide leaves the dialog alive; clearing the reference makes the text
+                        // Dismiss ends the dialog's window; clearing the reference makes the text
                         // setters no-ops until the next show.
-                        confirmationDialog.Hide();
+                        confirmationDialog.Dismiss();
                         confirmationDialog = null;
                     }
                 }

@@ -215,7 +215,7 @@ namespace Belvarel.Droid.Services
                     {
                         // Dropping the reference makes the field setters update only the stored
                         // values until the dialog is shown again.
-                        deliveryAddressPopup.Hide();
+                        deliveryAddressPopup.Dismiss();
                         deliveryAddressPopup = null;
                     }
                 }
