@@ -51,7 +51,7 @@ namespace Belvarel.Droid
             if (topActivityBinding is null)
                 return null;
 
-            var connectivityManager = (ConnectivityManager)topActivityBinding.Activity.GetSystemService(Context.ConnectivityService);
+            var connectivityManager = (ConnectivityManager)topActivityBinding.Activity?.GetSystemService(Context.ConnectivityService);
             if (connectivityManager is null)
                 return null;
 
