@@ -89,9 +89,11 @@ namespace Belvarel.Droid
                 Matrix matrix = new Matrix();
                 matrix.PreRotate(rotate);
                 // Rotating by 90 or 270 swaps width and height in the new bitmap.
-                bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
+                var rotated = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
+                bitmap.Recycle();
                 // The copy is mutable and in ARGB_8888 format.
-                bitmap = bitmap.Copy(Bitmap.Config.Argb8888, true);
+                bitmap = rotated.Copy(Bitmap.Config.Argb8888, true);
+                rotated.Recycle();
             }
 
             return bitmap;

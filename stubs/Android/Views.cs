@@ -330,6 +330,7 @@ namespace Android.Graphics
 		public enum Config { Argb8888 }
 		public enum CompressFormat { Jpeg, Png }
 		public Bitmap Copy(Config config, bool isMutable) => new Bitmap(Path, data, Width, Height);
+		public void Recycle() { }
 		public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(src.Path, src.data, dstWidth, dstHeight);
 		public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter) => m.Rotation % 180 == 0 ? new Bitmap(source.Path, source.data, width, height) : new Bitmap(source.Path, source.data, height, width);
 		public bool Compress(CompressFormat format, int quality, Stream stream) { var b = data ?? File.ReadAllBytes(Path); stream.Write(b, 0, b.Length); return true; }

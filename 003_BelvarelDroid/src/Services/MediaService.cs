@@ -34,7 +34,7 @@ namespace Belvarel.Droid.Services
         /// <returns></returns>
         public async Task<DataAccess.LocalImage> TakePicture()
         {
-            string fileName = string.Format("PhotoOrder{0:yyyyMMdd_hhmmss}", DateTime.Now);
+            string fileName = string.Format("PhotoOrder{0:yyyyMMdd_HHmmss}", DateTime.Now);
          
             var media = Plugin.Media.CrossMedia.Current;
             // The photo is stored by the media plugin at JPEG quality 80; a null result means the
@@ -95,6 +95,9 @@ namespace Belvarel.Droid.Services
 
             using (Bitmap bm = BitmapFactory.DecodeFile(fullPath))
             {
+                // A file the decoder cannot read keeps its own path as thumbnail, as camera photos do.
+                if (bm == null)
+                    return fullPath;
                 Bitmap resized = ResizeImageWithAspect(bm, 300, 300);
 
                 // FileStream does not create missing folders, so the folder must exist before the
@@ -116,6 +119,7 @@ namespace Belvarel.Droid.Services
                         Crashes.TrackError(new System.Exception("[MediaService.GenerateThumbnail] Can not create a bitmap"));
                     }
                 }
+                resized.Recycle();
             
             }
             return thumbnailPath;
