@@ -174,6 +174,9 @@ namespace Belvarel.Droid
 
             if (plugin == typeof(TranslatePluginLoader))
             {
+                if (!Assembly.GetAssembly(typeof(App)).GetManifestResourceNames().Contains($"Belvarel.Translate.string-{deviceLanguage}.json"))
+                    deviceLanguage = "en";
+
                 if (Enum.TryParse(deviceLanguage, out Language language))
                 {
                     return new TranslatePluginConfiguration
