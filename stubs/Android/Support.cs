@@ -29,6 +29,9 @@ namespace Android.Support.V4.App
 		public global::Android.Views.View View { get; private set; }
 		bool isResumed;
 		internal string Tag;
+		AndroidX.Fragment.App.FragmentManager childFragmentManager;
+		// The fragments of its child manager follow it: they resume after it, pause before it and end with it.
+		public FragmentManager ChildFragmentManager => childFragmentManager ??= new AndroidX.Fragment.App.FragmentManager(Activity);
 		public virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual global::Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 		public virtual void OnViewCreated(global::Android.Views.View view, Bundle savedInstanceState) { }
@@ -51,12 +54,14 @@ namespace Android.Support.V4.App
 				Resume();
 		}
 
-		internal void Resume() { if (!isResumed) { isResumed = true; OnResume(); } }
-		internal void Pause() { if (isResumed) { isResumed = false; OnPause(); } }
+		internal void Resume() { if (!isResumed) { isResumed = true; OnResume(); childFragmentManager?.Fragments.ToList().ForEach(f => f.Resume()); } }
+		internal void Pause() { if (isResumed) { childFragmentManager?.Fragments.ToList().ForEach(f => f.Pause()); isResumed = false; OnPause(); } }
 
 		internal void Detach()
 		{
 			Pause();
+			childFragmentManager?.Fragments.ToList().ForEach(childFragmentManager.Remove);
+			childFragmentManager = null;
 			OnDestroy();
 			View?.Parent?.RemoveView(View);
 			View = null;

@@ -103,6 +103,8 @@ namespace Belvarel.Tests
                     Tap(main, tab);
                     Assert.NotNull(content.FindViewById(shown));
                 }
+                // The homepage shown again builds its own pages: its tab strip marks Pictures as the open one.
+                Assert.Equal(new[] { ViewStates.Visible, ViewStates.Invisible }, All(content).Where(v => v.Id == Resource.Id.activeTabIndicator).Select(v => v.Visibility));
                 Tap(main, Resource.Id.main_tab_settings);
                 main.FindViewById<EditText>(Resource.Id.name).Text = "Ann Leeds";
                 Tap(main, Resource.Id.main_tab_order);

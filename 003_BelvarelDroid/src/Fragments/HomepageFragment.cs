@@ -61,13 +61,13 @@ namespace Belvarel.Droid.Fragments
 		/// </summary>
 		public void SaveViewModelStates()
 		{
-		    var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
+		    var allPhotosFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 		    if (allPhotosFragment != null)
             {
                 CurrentViewModel.AllPhotosViewModel = allPhotosFragment.ViewModel as AllPhotosSubViewModel;
             }
 
-            var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
+            var foldersFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 		    if (foldersFragment != null)
 		    {
 		        CurrentViewModel.FoldersViewModel = foldersFragment.ViewModel as FoldersSubViewModel;
@@ -82,14 +82,14 @@ namespace Belvarel.Droid.Fragments
 		{
 			var loader = Mvx.Resolve<IMvxViewModelLoader>();
 
-			var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
+			var allPhotosFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 			if (allPhotosFragment != null && allPhotosFragment.ViewModel == null)
 			{
 			    allPhotosFragment.ViewModel = (CurrentViewModel.AllPhotosViewModel ?? loader.LoadViewModel(
 			                                       new MvxViewModelRequest(typeof(AllPhotosSubViewModel)))) as AllPhotosSubViewModel;
 			}
 
-			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
+			var foldersFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 			if (foldersFragment != null && foldersFragment.ViewModel == null)
 			{
 				foldersFragment.ViewModel = (CurrentViewModel.FoldersViewModel ?? loader.LoadViewModel(
@@ -100,7 +100,7 @@ namespace Belvarel.Droid.Fragments
 		private void InitializeViewPager(View view)
 		{
 			var titles = new[] { CurrentViewModel.Translator.GetText("PicturesLabel"), CurrentViewModel.Translator.GetText("FoldersLabel") };
-            fragmentAdapter = new HomepagePagerAdapter(FragmentManager, titles);
+            fragmentAdapter = new HomepagePagerAdapter(ChildFragmentManager, titles);
 
             tabPictures = view.FindViewById<FrameLayout>(Resource.Id.layoutTabPictures);
             tabFolders = view.FindViewById<FrameLayout>(Resource.Id.layoutTabFolders);

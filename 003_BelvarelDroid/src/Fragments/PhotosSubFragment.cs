@@ -34,7 +34,7 @@ namespace Belvarel.Droid.Fragments
 
 			var view = this.BindingInflate(Resource.Layout.FragmentPhotosSub, null);
 
-			// On a rebuild the child fragments already exist in FragmentManager but may have lost
+			// On a rebuild the child fragments already exist in ChildFragmentManager but may have lost
 			// their view models, so they are reattached before the pager is built.
 			if(savedInstanceState != null)
 			{
@@ -61,13 +61,13 @@ namespace Belvarel.Droid.Fragments
 
 		public void SaveViewModelStates()
 		{
-			var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
+			var allPhotosFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 			if(allPhotosFragment != null)
 			{
 				CurrentViewModel.AllPhotosViewModel = allPhotosFragment.ViewModel as AllPhotosSubViewModel;
 			}
 
-			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
+			var foldersFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 			if(foldersFragment != null)
 			{
 				CurrentViewModel.FoldersViewModel = foldersFragment.ViewModel as FoldersSubViewModel;
@@ -77,7 +77,7 @@ namespace Belvarel.Droid.Fragments
 		private void RestoreViewModels()
 		{
 			var loader = MvvmCross.Mvx.Resolve<MvvmCross.ViewModels.IMvxViewModelLoader>();
-			var allPhotosFragment = FragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
+			var allPhotosFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is AllPhotosSubFragment) as AllPhotosSubFragment;
 			// Only fragments without a view model are touched; a stored one is reused, otherwise a
 			// new one is loaded so the tab never stays unbound.
 			if(allPhotosFragment != null && allPhotosFragment.ViewModel == null)
@@ -85,7 +85,7 @@ namespace Belvarel.Droid.Fragments
 				allPhotosFragment.ViewModel = CurrentViewModel.AllPhotosViewModel ?? loader.LoadViewModel(new MvvmCross.ViewModels.MvxViewModelRequest(typeof(AllPhotosSubViewModel)), null, null) as AllPhotosSubViewModel;
 			}
 
-			var foldersFragment = FragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
+			var foldersFragment = ChildFragmentManager.Fragments.FirstOrDefault(x => x is FoldersSubFragment) as FoldersSubFragment;
 			if(foldersFragment != null && foldersFragment.ViewModel == null)
 			{
 				foldersFragment.ViewModel = CurrentViewModel.FoldersViewModel ?? loader.LoadViewModel(new MvvmCross.ViewModels.MvxViewModelRequest(typeof(FoldersSubViewModel)), null, null) as FoldersSubViewModel;
@@ -95,7 +95,7 @@ namespace Belvarel.Droid.Fragments
 		private void InitializeViewPager(View view)
 		{
 			var tabTitles = new[] { CurrentViewModel.Translator.GetText("FoldersLabel"), CurrentViewModel.Translator.GetText("PicturesLabel") };
-			fragmentAdapter = new PhotosPagerAdapter(FragmentManager, tabTitles);
+			fragmentAdapter = new PhotosPagerAdapter(ChildFragmentManager, tabTitles);
 
 			tabPictures = view.FindViewById<Android.Widget.FrameLayout>(Resource.Id.tabPictures);
 			tabFolders = view.FindViewById<Android.Widget.FrameLayout>(Resource.Id.tabFolders);
