@@ -75,7 +75,7 @@ namespace Belvarel
 			}
             else if (CurrentViewModelType != null)
             {
-                this.ShowSubViewModel(CurrentViewModelType);
+                this.ShowViewModel(CurrentViewModelType);
             }
 			else
 			{

@@ -224,8 +224,8 @@ namespace Belvarel
 		}
 
         /// <summary>
-        /// Only runs when no cached grouping exists. Images cached in State are reused instead of
-        /// being fetched again.
+        /// Builds the groups only when no cached grouping exists, else shows the cached one. Images
+        /// cached in State are reused instead of being fetched again.
         /// </summary>
         private async Task LoadImageSync(CancellationTokenSource ownTaskToken)
         {
@@ -234,6 +234,10 @@ namespace Belvarel
 				var images = State.Images ?? await LocalImageRepository.GetNextImages(Album?.Id);
 				State.Images = images;
 				ImageGroups = SetImagesGroups(images, ownTaskToken);
+            }
+            else
+            {
+                ImageGroups = State.ImageGroups;
             }
         }
 
