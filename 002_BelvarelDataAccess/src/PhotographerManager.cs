@@ -62,14 +62,12 @@ namespace Belvarel.DataAccess
 
 		public static async Task<string> GetUserName()
 		{
-			// Throws if the setting was never saved, since the awaited result is dereferenced
-			// without a null check.
-			return (await settingsRepository.GetSettings("UserName")).Value;
+			return (await settingsRepository.GetSettings("UserName"))?.Value;
 		}
 
         public static async Task<string> GetUserPhone()
 		{
-			return (await settingsRepository.GetSettings("UserPhone")).Value;
+			return (await settingsRepository.GetSettings("UserPhone"))?.Value;
 		}
 
         public static void SaveGsmTransfer(bool gsmTransfer)

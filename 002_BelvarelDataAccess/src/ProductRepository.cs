@@ -63,7 +63,7 @@ namespace Belvarel.DataAccess
 			{
 				var newProduct = await productWebRepository.GetProduct(productId, Token).ConfigureAwait(false);
 				var oldProduct = await productDbRepository.GetProduct(productId);
-				if (DateTime.Parse(newProduct.ModificationDate) > DateTime.Parse(oldProduct.ModificationDate))
+				if (newProduct != null && (oldProduct == null || DateTime.Parse(newProduct.ModificationDate) > DateTime.Parse(oldProduct.ModificationDate)))
 				{
 					return newProduct;
 				}

@@ -20,11 +20,11 @@ namespace Belvarel.DataAccess.Entities
 		public override string ToString ()
 		{
 			string OrderItemString = String.Empty;
-			foreach (ProductInfo item in OrderItemCollection)
+			foreach (ProductInfo item in OrderItemCollection ?? new List<ProductInfo>())
 			{
 				OrderItemString += "\n" + item.ToString() + ",";
 			}
-			return string.Format ("[OrderInfo: FirstName={0}, LastName={1}, Phone={2}, OrderItemCollection.Count={3}], OrderItemCollection:{4}", FirstName, LastName, Phone, OrderItemCollection.Count, OrderItemString);
+			return string.Format ("[OrderInfo: FirstName={0}, LastName={1}, Phone={2}, OrderItemCollection.Count={3}], OrderItemCollection:{4}", FirstName, LastName, Phone, OrderItemCollection?.Count ?? 0, OrderItemString);
 		}
 
 		public class ProductInfo

@@ -79,7 +79,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 			{
 				foreach (OrderItem order in orders)
 				{
-					var foundProduct = newProducts.Find(x => x.Id == order.Product.Id);
+					var foundProduct = newProducts.Find(x => x.Id == order.ProductId);
 					order.Product = foundProduct;
 					Persist(order);
 				}
