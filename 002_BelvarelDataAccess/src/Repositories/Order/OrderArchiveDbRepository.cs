@@ -36,7 +36,10 @@ namespace Belvarel.DataAccess.Repositories.Order
 
 		public async Task ArchiveOrderItemList (List<OrderItem> orderItems)
 		{
-			Cleanup();
+			lock (DatabaseConnection.DatabaseLock)
+			{
+				Cleanup();
+			}
 
 			try
 			{
