@@ -149,7 +149,11 @@ namespace Belvarel.Tests
                 box.PerformClick();
                 Assert.True(box.Checked);
                 Assert.Equal((state.DefaultProduct.Id, 1), orders.GetOrdersForImage(photos[0]).Select(o => (o.ProductId, o.Count)).Single());
-                box.PerformClick();
+                // Inserting the stored item again fails in the connection; the database lock is released, so the next tap still goes through.
+                var item = orders.GetOrdersForImage(photos[0]).Single();
+                Assert.ThrowsAny<Exception>(() => orders.Insert(item));
+                Assert.ThrowsAny<Exception>(() => orders.Insert(new List<OrderItem> { item }));
+                Assert.True(Task.Run(box.PerformClick).Wait(5000));
                 Assert.False(box.Checked);
                 Assert.Empty(orders.GetOrdersForImage(photos[0]));
             }

@@ -33,22 +33,40 @@ namespace Galnolio.DataAccess
         public void InsertOrReplace(BaseEntity entity)
         {
             this.databaseConnection.DatabaseLock.Wait();
-            this.DatabaseConnection.Connection.InsertOrReplace(entity);
-            this.databaseConnection.DatabaseLock.Release();
+            try
+            {
+                this.DatabaseConnection.Connection.InsertOrReplace(entity);
+            }
+            finally
+            {
+                this.databaseConnection.DatabaseLock.Release();
+            }
         }
 
         public void Insert(BaseEntity entity)
         {
             this.databaseConnection.DatabaseLock.Wait();
-            this.DatabaseConnection.Connection.Insert(entity);
-            this.databaseConnection.DatabaseLock.Release();
+            try
+            {
+                this.DatabaseConnection.Connection.Insert(entity);
+            }
+            finally
+            {
+                this.databaseConnection.DatabaseLock.Release();
+            }
         }
 
         public void Insert(List<BaseEntity> items)
         {
             this.databaseConnection.DatabaseLock.Wait();
-            this.DatabaseConnection.Connection.InsertAll(items);
-            this.databaseConnection.DatabaseLock.Release();
+            try
+            {
+                this.DatabaseConnection.Connection.InsertAll(items);
+            }
+            finally
+            {
+                this.databaseConnection.DatabaseLock.Release();
+            }
         }
 
         public void Persist(BaseEntity entity)
@@ -94,8 +112,14 @@ namespace Galnolio.DataAccess
         public virtual void Insert(T entity)
         {
             this.databaseConnection.DatabaseLock.Wait();
-            this.DatabaseConnection.Connection.Insert(entity);
-            this.databaseConnection.DatabaseLock.Release();
+            try
+            {
+                this.DatabaseConnection.Connection.Insert(entity);
+            }
+            finally
+            {
+                this.databaseConnection.DatabaseLock.Release();
+            }
         }
 
         /// <summary>
@@ -107,14 +131,26 @@ namespace Galnolio.DataAccess
             if (this.Exists(entity))
             {
                 this.databaseConnection.DatabaseLock.Wait();
-                this.databaseConnection.Connection.Update(entity);
-                this.databaseConnection.DatabaseLock.Release();
+                try
+                {
+                    this.databaseConnection.Connection.Update(entity);
+                }
+                finally
+                {
+                    this.databaseConnection.DatabaseLock.Release();
+                }
             }
             else
             {
                 this.databaseConnection.DatabaseLock.Wait();
-                this.DatabaseConnection.Connection.Insert(entity);
-                this.databaseConnection.DatabaseLock.Release();
+                try
+                {
+                    this.DatabaseConnection.Connection.Insert(entity);
+                }
+                finally
+                {
+                    this.databaseConnection.DatabaseLock.Release();
+                }
             }
         }
 
@@ -124,8 +160,14 @@ namespace Galnolio.DataAccess
         public virtual void Insert(List<T> items)
         {
             this.databaseConnection.DatabaseLock.Wait();
-            this.DatabaseConnection.Connection.InsertAll(items);
-            this.databaseConnection.DatabaseLock.Release();
+            try
+            {
+                this.DatabaseConnection.Connection.InsertAll(items);
+            }
+            finally
+            {
+                this.databaseConnection.DatabaseLock.Release();
+            }
         }
 
         /// <summary>
@@ -136,8 +178,14 @@ namespace Galnolio.DataAccess
             if (this.Exists(entity))
             {
                 this.databaseConnection.DatabaseLock.Wait();
-                this.databaseConnection.Connection.Update(entity);
-                this.databaseConnection.DatabaseLock.Release();
+                try
+                {
+                    this.databaseConnection.Connection.Update(entity);
+                }
+                finally
+                {
+                    this.databaseConnection.DatabaseLock.Release();
+                }
             }
             else
             {
