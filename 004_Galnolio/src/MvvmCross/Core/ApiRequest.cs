@@ -125,9 +125,9 @@ namespace Galnolio.MvvmCross.Core
             }
 
             var mediaHeaderValue = new MediaTypeHeaderValue(encoder.ContentType);
-            this.message.Content.Headers.ContentType = mediaHeaderValue;
+            this.message.Content.Headers.ContentType = this.message.Content.Headers.ContentType ?? mediaHeaderValue;
 
-            return await this.DeleteAsync(this.message.RequestUri.AbsoluteUri);
+            return await this.SendAsync(this.message);
         }
 
         /// <summary>
@@ -186,18 +186,25 @@ namespace Galnolio.MvvmCross.Core
                     this.message.Content = new StreamContent(stream);
                 }
 
-                // The JSON content type replaces whatever type CreateStreamContent set.
+                // Content without a type (the encoded Parameters) is tagged as JSON; a type set
+                // through CreateContent or CreateStreamContent is kept.
                 var mediaHeaderValue = new MediaTypeHeaderValue(encoder.ContentType);
-                this.message.Content.Headers.ContentType = mediaHeaderValue;
+                this.message.Content.Headers.ContentType = this.message.Content.Headers.ContentType ?? mediaHeaderValue;
 
                 if (this.message.Content != null)
                 {
                     string content = await this.message.Content?.ReadAsStringAsync();
                     if (!string.IsNullOrEmpty(content))
                     {
-                        // JToken.Parse throws on content that is not JSON, and this runs outside
-                        // the try below.
-                        requestMessage.AppendFormat("Content: {0}\n", JToken.Parse(content).ToString(Formatting.Indented));
+                        // Content that is not JSON is traced as it is.
+                        try
+                        {
+                            requestMessage.AppendFormat("Content: {0}\n", JToken.Parse(content).ToString(Formatting.Indented));
+                        }
+                        catch (JsonReaderException)
+                        {
+                            requestMessage.AppendFormat("Content: {0}\n", content);
+                        }
                     }
                 }
 
@@ -234,10 +241,10 @@ namespace Galnolio.MvvmCross.Core
 
                 try
                 {
-                    response = await this.GetAsync(this.message.RequestUri.AbsoluteUri + requestParameters);
+                    response = await this.GetAsync(this.message.RequestUri.AbsoluteUri + requestParameters, cancellationToken);
                     requestMessage.Append("\n\nResponse:\n");
                 }
-                catch (TimeoutException tex)
+                catch (TaskCanceledException tex) when (!cancellationToken.IsCancellationRequested)
                 {
                     requestMessage.AppendFormat("TimeoutException: {0}\n", tex.ToString());
                     response = new HttpResponseMessage(HttpStatusCode.RequestTimeout);
