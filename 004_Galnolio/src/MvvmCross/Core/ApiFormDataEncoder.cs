@@ -1,5 +1,6 @@
 namespace Galnolio.MvvmCross.Core
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
 
@@ -11,8 +12,8 @@ namespace Galnolio.MvvmCross.Core
         }
 
         /// <summary>
-        /// Joins key=value pairs with "&amp;" in dictionary order, with no URL escaping. Example:
-        /// {"id":5,"q":"a b"} gives "id=5&amp;q=a b"; null or empty gives "".
+        /// Joins key=value pairs with "&amp;" in dictionary order, each value URL-escaped. Example:
+        /// {"id":5,"q":"a b"} gives "id=5&amp;q=a%20b"; null or empty gives "".
         /// </summary>
         public string Encode(Dictionary<string, object> parameters)
         {
@@ -23,7 +24,7 @@ namespace Galnolio.MvvmCross.Core
                 var index = 0;
                 foreach (KeyValuePair<string, object> parameter in parameters)
                 {
-                    parts[index] = string.Format("{0}={1}", parameter.Key, parameter.Value);
+                    parts[index] = string.Format("{0}={1}", parameter.Key, Uri.EscapeDataString(Convert.ToString(parameter.Value)));
                     index++;
                 }
 
