@@ -135,6 +135,11 @@ namespace Galnolio.MvvmCross.Core.Droid
 			{
 				Android.App.AlertDialog alert = new AlertDialog.Builder(TopActivity).Create();
 				EditText editText = new EditText(TopActivity);
+				if (acceptAction == null)
+				{
+					// With no accept action the text reaches textChanged as it is typed.
+					editText.TextChanged += (s, e) => textChanged?.Invoke(editText.Text);
+				}
 				alert.SetView(editText);
 				if (!String.IsNullOrEmpty(title))
 				{
@@ -160,9 +165,8 @@ namespace Galnolio.MvvmCross.Core.Droid
 				{
 					alert.SetButton2(btnAccept, (sender, e) =>
 					{
-						// textChanged gets the text once, after acceptAction, and only when the
-						// accept button is pressed with an acceptAction set; typing itself never
-						// raises it.
+						// With an acceptAction, textChanged gets the text once, after it, when the
+						// accept button is pressed.
 						if (acceptAction != null)
 						{
 							acceptAction();
