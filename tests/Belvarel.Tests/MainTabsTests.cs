@@ -156,6 +156,10 @@ namespace Belvarel.Tests
                 Assert.True(Task.Run(box.PerformClick).Wait(5000));
                 Assert.False(box.Checked);
                 Assert.Empty(orders.GetOrdersForImage(photos[0]));
+                // Pictures shown again from another tab has a new gallery, which shows the photos already grouped.
+                Tap(main, Resource.Id.main_tab_order);
+                Tap(main, Resource.Id.main_tab_homepage);
+                Assert.True(await Until(() => Images(main.FindViewById(Resource.Id.gallery)).Contains(photos[0])));
             }
             finally
             {
