@@ -34,7 +34,7 @@ namespace Belvarel.DataAccess
                 {
                     foreach (var product in oldProductsList)
                     {
-                        if (newProductsList.Find(new Predicate<Product>((x) => x.Id == product.Id)) == null) {
+                        if (newProductsList.Find(x => x.Id == product.Id) == null) {
                             productDbRepository.Delete(product);
                         }
                         
