@@ -18,7 +18,7 @@ namespace Belvarel.DataAccess
 			{
 				photographer = DatabaseConnection.Connection.Table<Photographer>().ToList().FirstOrDefault(x => token == null || x.Token == token);
 			}
-			return Task.FromResult<Photographer>(photographer);
+			return Task.FromResult(photographer);
 		}
 	}
 }

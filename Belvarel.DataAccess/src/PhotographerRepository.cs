@@ -22,7 +22,7 @@ namespace Belvarel.DataAccess
 
             if (response != null && response.Success)
             {
-                var photographer = (response.Data as Photographer);
+                var photographer = response.Data as Photographer;
                 photographer.Token = token;
                 Photographer = photographer;			// sets the photographer as BaseRepo.photographer
             }

@@ -19,7 +19,7 @@ namespace Belvarel.DataAccess
 				settings = DatabaseConnection.Connection.Table<Settings>()
 				                              .FirstOrDefault(x => x.Key == key);
 			}
-			return Task.FromResult<Settings>(settings);
+			return Task.FromResult(settings);
 		}
 
 		public void SaveSettings(string key, string value)

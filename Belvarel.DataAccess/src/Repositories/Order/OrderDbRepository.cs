@@ -41,7 +41,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 				int newId = orderItem.Id;
 				if (newId == 0) {
 					List<OrderItem> orders = await GetOrderList();
-					var foundOrderItem = orders == null? null : orders.FirstOrDefault(x => (x.LocalImageId == orderItem.LocalImageId && x.ProductId == orderItem.ProductId));
+					var foundOrderItem = orders == null? null : orders.FirstOrDefault(x => x.LocalImageId == orderItem.LocalImageId && x.ProductId == orderItem.ProductId);
 					if (foundOrderItem != null) {
 						newId = foundOrderItem.Id;
 					}
@@ -118,10 +118,10 @@ namespace Belvarel.DataAccess.Repositories.Order
             lock (DatabaseConnection.DatabaseLock)
             {
                 if (productId != -1) {
-					orders = DatabaseConnection.Connection.Table<OrderItem>().Where(x => (x.LocalImageId == imageId && x.ProductId == productId)).ToList();
+					orders = DatabaseConnection.Connection.Table<OrderItem>().Where(x => x.LocalImageId == imageId && x.ProductId == productId).ToList();
                 } 
                 else {
-					orders = DatabaseConnection.Connection.Table<OrderItem>().Where(x => (x.LocalImageId == imageId)).ToList();
+					orders = DatabaseConnection.Connection.Table<OrderItem>().Where(x => x.LocalImageId == imageId).ToList();
                 }
             }
 			return fillProducts(orders);
