@@ -19,8 +19,7 @@ namespace Belvarel.DataAccess
         public async Task<byte[]> GetImageFromUrl(string url)
         {
             var client = new HttpClient();
-            var bytes = await client.GetByteArrayAsync(url);
-            return bytes;
+            return await client.GetByteArrayAsync(url);
         }
     }
 }

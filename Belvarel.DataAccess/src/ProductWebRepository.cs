@@ -28,9 +28,7 @@ namespace Belvarel.DataAccess
 			if (response.IsSuccessStatusCode)
 			{
 				string json = await response.Content.ReadAsStringAsync();
-				var products = JsonConvert.DeserializeObject<List<Product>>(json);
-
-				return products;
+				return JsonConvert.DeserializeObject<List<Product>>(json);
 			}
 
 			return null;
@@ -47,9 +45,7 @@ namespace Belvarel.DataAccess
 			if (response.IsSuccessStatusCode)
 			{
 				string json = await response.Content.ReadAsStringAsync();
-				Product product = JsonConvert.DeserializeObject<Product>(json);
-
-				return product;
+				return JsonConvert.DeserializeObject<Product>(json);
 			}
 
 

@@ -67,7 +67,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 			ApiRequest apiRequest = new ApiRequest(HttpMethod.Delete, url + "/Orders/" + order.OrderId);
 			apiRequest.HeaderParameters.Add("Authorization", token);
 			apiRequest.HeaderParameters.Add("OrderGuid", order.OrderGuid);
-			HttpResponseMessage response = await apiRequest.DeleteResponse();
+			await apiRequest.DeleteResponse();
 		}
 
 		// Gets the list of order items from the web-server whose photos have not been received yet.
