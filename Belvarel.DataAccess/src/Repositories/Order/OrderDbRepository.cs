@@ -22,12 +22,12 @@ namespace Belvarel.DataAccess.Repositories.Order
 		/// </summary>
 		public Task<List<OrderItem>> GetOrderList()
         {
-            List<OrderItem> products = new List<OrderItem>();
+            List<OrderItem> orderItems = new List<OrderItem>();
             lock (DatabaseConnection.DatabaseLock)
             {
-               	products = DatabaseConnection.Connection.Table<OrderItem>().ToList();
+               	orderItems = DatabaseConnection.Connection.Table<OrderItem>().ToList();
             }
-			return Task.FromResult(fillProducts(products));
+			return Task.FromResult(fillProducts(orderItems));
         }
 		
 		/// <summary>
