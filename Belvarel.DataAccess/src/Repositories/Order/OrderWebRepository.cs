@@ -26,8 +26,8 @@ namespace Belvarel.DataAccess.Repositories.Order
 				apiRequest = new ApiRequest(HttpMethod.Post, Url + "/Orders");
 			else
 			{
-				string proto = "http://" + photographerAddress + ":599/api";
-				apiRequest = new ApiRequest(HttpMethod.Post, proto + "/Orders");
+				string url = "http://" + photographerAddress + ":599/api";
+				apiRequest = new ApiRequest(HttpMethod.Post, url + "/Orders");
 			}
 			
 			apiRequest.HeaderParameters.Add("Authorization", token);
@@ -43,12 +43,12 @@ namespace Belvarel.DataAccess.Repositories.Order
 
 			if (response.IsSuccessStatusCode)
 			{
-				string responseStream = await response.Content.ReadAsStringAsync();
+				string json = await response.Content.ReadAsStringAsync();
 
-				var result = JsonConvert.DeserializeObject<Response>(responseStream);
+				var result = JsonConvert.DeserializeObject<Response>(json);
 				if (result.Success)
 				{
-					result.Data = JsonConvert.DeserializeObject<MyOrder>(responseStream);
+					result.Data = JsonConvert.DeserializeObject<MyOrder>(json);
 
 				}
 				return result;
@@ -99,10 +99,10 @@ namespace Belvarel.DataAccess.Repositories.Order
 			}
 			if (response.IsSuccessStatusCode)
 			{
-				string responseStream = await response.Content.ReadAsStringAsync();
+				string json = await response.Content.ReadAsStringAsync();
 				Response apiResponse = new Response();
-				if (responseStream != null)
-					apiResponse.Data = JsonConvert.DeserializeObject<List<OrderInfo.ProductInfo>>(responseStream);
+				if (json != null)
+					apiResponse.Data = JsonConvert.DeserializeObject<List<OrderInfo.ProductInfo>>(json);
 				return apiResponse;
 			}
 			return new Response { DebugInfo = response.ReasonPhrase, Code = (int)response.StatusCode };
