@@ -105,9 +105,9 @@ namespace Belvarel.DataAccess
 			return null;
 		}
 
-		public async Task<bool> GetPhotographerIpReachability(string ipAddress, int lastOctave)
+		public async Task<bool> GetPhotographerIpReachability(string ipAddress, int lastOctet)
 		{
-			return await photographerWebRepository.GetPhotographerIpReachability(Token, ipAddress, lastOctave);        
+			return await photographerWebRepository.GetPhotographerIpReachability(Token, ipAddress, lastOctet);        
 		}
 
         public async Task<bool> IsPhotographerSubscriptionActive(string ipAddress)

@@ -96,10 +96,10 @@ namespace Belvarel.DataAccess
             }
         }
 
-        internal async Task<bool> GetPhotographerIpReachability(string token, string ipAddress, int lastOctave)
+        internal async Task<bool> GetPhotographerIpReachability(string token, string ipAddress, int lastOctet)
         {
             string[] ipArr = ipAddress.Split('.');
-            ipArr[3] = lastOctave.ToString();
+            ipArr[3] = lastOctet.ToString();
             string address = string.Join(".", ipArr);
 
             string url = "http://" + address + ":" + DAConstants.PortNumer + "/api" + DAConstants.Avability;
