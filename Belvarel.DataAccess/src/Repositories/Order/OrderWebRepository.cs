@@ -26,7 +26,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 				apiRequest = new ApiRequest(HttpMethod.Post, Url + "/Orders");
 			else
 			{
-				string url = "http://" + photographerAddress + ":599/api";
+				string url = "http://" + photographerAddress + ":" + DAConstants.PortNumer + "/api";
 				apiRequest = new ApiRequest(HttpMethod.Post, url + "/Orders");
 			}
 			
@@ -62,7 +62,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 			if (photographerAddress == null)
 				url = Url.ToString();
 			else
-				url = "http://" + photographerAddress + ":599/api";
+				url = "http://" + photographerAddress + ":" + DAConstants.PortNumer + "/api";
 
 			ApiRequest apiRequest = new ApiRequest(HttpMethod.Delete, url + "/Orders/" + order.OrderId);
 			apiRequest.HeaderParameters.Add("Authorization", token);
@@ -81,7 +81,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 			}
 			else 
 			{ 
-				string url = "http://" + photographerAddress + ":599/api";
+				string url = "http://" + photographerAddress + ":" + DAConstants.PortNumer + "/api";
 				apiRequest = new ApiRequest(HttpMethod.Get,
 					url + string.Format("/Orders/{0}/items", order.OrderGuid));
 			}
@@ -121,7 +121,7 @@ namespace Belvarel.DataAccess.Repositories.Order
 				}
 				else
 				{
-					string url = "http://" + photographerAddress + ":599/api";
+					string url = "http://" + photographerAddress + ":" + DAConstants.PortNumer + "/api";
 					apiRequest = new ApiRequest(HttpMethod.Post,
 					url + string.Format("/images/{0}", prodcuctInfo.Guid));
 				}
