@@ -255,10 +255,10 @@ namespace Galnolio.DataAccess
             bool success = false;
             try
             {
-                var item = typeof(T).Name;
+                var tableName = typeof(T).Name;
 
                 this.databaseConnection.DatabaseLock.Wait();
-                var result = this.DatabaseConnection.Connection.Execute(string.Format("DELETE FROM {0}", item));
+                var result = this.DatabaseConnection.Connection.Execute(string.Format("DELETE FROM {0}", tableName));
                 this.databaseConnection.DatabaseLock.Release();
                 success = true;
             }
