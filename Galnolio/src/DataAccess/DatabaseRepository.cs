@@ -258,7 +258,7 @@ namespace Galnolio.DataAccess
                 var tableName = typeof(T).Name;
 
                 this.databaseConnection.DatabaseLock.Wait();
-                var result = this.DatabaseConnection.Connection.Execute(string.Format("DELETE FROM {0}", tableName));
+                this.DatabaseConnection.Connection.Execute(string.Format("DELETE FROM {0}", tableName));
                 this.databaseConnection.DatabaseLock.Release();
                 success = true;
             }
