@@ -153,13 +153,13 @@ namespace Galnolio.MvvmCross.TranslatePlugin
         /// </summary>
         private void Initialize(string path)
         {
-            var defaultRelativePath = GetRelativePath(this.currentLanguage);
+            var relativePath = GetRelativePath(this.currentLanguage);
 
             var fileService = global::MvvmCross.Mvx.Resolve<global::MvvmCross.Plugin.File.IMvxFileStore>();
 
             // This reassigns only the parameter, so the path field keeps the base folder for later
             // reloads.
-            path = Path.Combine(path, defaultRelativePath);
+            path = Path.Combine(path, relativePath);
             if (fileService.Exists(path) && fileService.TryReadTextFile(path, out var text))
             {
                 this.dictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(text);
