@@ -74,7 +74,7 @@ namespace Belvarel
         {
             // Publishes this popup through shared state so other view models can ask for
             // confirmation; Item4 runs only on accept, and both choices hide the popup.
-            State.MyCommand = new MvxCommand<Tuple<string,string,string,Action>>((param) =>
+            State.ShowConfirmationCommand = new MvxCommand<Tuple<string,string,string,Action>>((param) =>
                 {
                     this.ConfirmationPopup.Show(param.Item1, param.Item2, param.Item3, () => ConfirmationPopup.Hide(), () => {param.Item4.Invoke(); ConfirmationPopup.Hide();});
                 }

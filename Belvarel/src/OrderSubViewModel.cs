@@ -273,14 +273,14 @@ namespace Belvarel
 
             // The message, the "No" and "Yes" labels and the action to run on confirm are passed
             // to the shared dialog command.
-            State.MyCommand.Execute(tuple);
+            State.ShowConfirmationCommand.Execute(tuple);
 		}
 
 		void RemoveAllItems()
 		{
 			var tuple = new Tuple<string, string, string, Action>(Translator.GetText("DeleteAllCommunicat"), Translator.GetText("No"), Translator.GetText("Yes"),
 				() => RemoveItems(orderList.ToList()));
-			State.MyCommand.Execute(tuple);
+			State.ShowConfirmationCommand.Execute(tuple);
 		}
 
 		public async void RemoveItems(List<OrderStruct> list)

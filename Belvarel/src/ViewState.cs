@@ -23,7 +23,7 @@ namespace Belvarel
         /// Set by MainViewModel to a command taking (message, accept text, cancel text, accept
         /// action) that shows the main confirmation popup.
         /// </summary>
-        public MvvmCross.Commands.IMvxCommand MyCommand { get; set; }
+        public MvvmCross.Commands.IMvxCommand ShowConfirmationCommand { get; set; }
         // Photographes
         public List<GroupFacade<LocalImage>> ImageGroups { get; set; }
         public List<LocalAlbum> Albums { get; set; }
