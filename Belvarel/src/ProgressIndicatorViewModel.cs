@@ -126,13 +126,13 @@ namespace Belvarel
         {
             get
             {
-                return new MvxCommand((() =>
+                return new MvxCommand(() =>
                 {
                     if (cancelAction != null && isCancelable)
                     {
                         cancelAction();
                     }
-                }));
+                });
             }
         }
 
