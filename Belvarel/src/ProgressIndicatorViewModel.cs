@@ -158,10 +158,10 @@ namespace Belvarel
 
         #region Public methods
 
-        public void Show(string transferType)
+        public void Show(string transferDirection)
         {
             IsShown = true;
-            TransferDirection = transferType;
+            TransferDirection = transferDirection;
         }
 
         public void SetPercentage(int percentage)
