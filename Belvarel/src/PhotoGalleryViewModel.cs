@@ -17,7 +17,7 @@ namespace Belvarel
 	public class PhotoGalleryViewModel : BelvarelBaseViewModel
 	{
 		CancellationTokenSource taskToken;
-		public string Title{ get { return Album?.AlbumName ?? null; } }
+		public string Title{ get { return Album?.AlbumName; } }
 		public LocalAlbum Album { get; set; }
         public LocalImageRepository LocalImageRepository { get; set; }
 		bool loadNext;
