@@ -153,9 +153,9 @@ namespace Belvarel.Models
         {
             if (Order.Count < 999)
             {
-                var OrderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
+                var orderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
                 Order.Count++;
-                OrderDbRepository.AddOrderItem(Order);
+                orderDbRepository.AddOrderItem(Order);
                 OnRefreshCostAction?.Invoke(this);
                 RaisePropertyChanged(() => CountLabel);
                 RaisePropertyChanged(() => Count);
@@ -169,9 +169,9 @@ namespace Belvarel.Models
         {
             if (Order.Count > 0)
             {
-                var OrderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
+                var orderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
                 Order.Count--;
-                OrderDbRepository.AddOrderItem(Order);
+                orderDbRepository.AddOrderItem(Order);
                 if (Order.Count == 0)
                     OnRemoveAction?.Invoke(this);
                 OnRefreshCostAction?.Invoke(this);

@@ -158,11 +158,11 @@ namespace Belvarel.Models
         /// </summary>
         private async void UpdatePructOrderCount(int newCount)
         {
-            var OrderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
+            var orderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
             if (ProductOrderItem != null)
             {
                 ProductOrderItem.Count = newCount;
-                await OrderDbRepository.AddOrderItem(ProductOrderItem);
+                await orderDbRepository.AddOrderItem(ProductOrderItem);
             }
             else
             {
@@ -170,7 +170,7 @@ namespace Belvarel.Models
                 ProductOrderItem.FileName = State.SelectedImage.LocalImage.FileName;
                 ProductOrderItem.LocalImageId = State.SelectedImage.LocalImage.Id;
                 ProductOrderItem.ImagePath = State.SelectedImage.LocalImage.ImagePath;
-                await OrderDbRepository.AddOrderItem(ProductOrderItem);
+                await orderDbRepository.AddOrderItem(ProductOrderItem);
             }
 
             if (State.ImageGroups != null)
@@ -193,7 +193,7 @@ namespace Belvarel.Models
                             order.FileName = State.SelectedImage.LocalImage.FileName;
                             order.LocalImageId = State.SelectedImage.LocalImage.Id;
                             order.ImagePath = State.SelectedImage.LocalImage.ImagePath;
-                            await OrderDbRepository.AddOrderItem(order);
+                            await orderDbRepository.AddOrderItem(order);
                             localImage.Item.Orders.Add(order);
                         }
                     }
