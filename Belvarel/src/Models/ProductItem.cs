@@ -135,14 +135,14 @@ namespace Belvarel.Models
         {
             // At the 999 limit, Count stays the same but the unchanged count is still saved.
             Count++;
-            UpdatePructOrderCount(count);
+            UpdateProductOrderCount(count);
             RaisePropertyChanged(() => SumaryPrice);
         }
 
         private void ReduceOrder()
         {
             Count--;
-            UpdatePructOrderCount(count);
+            UpdateProductOrderCount(count);
             RaisePropertyChanged(() => SumaryPrice);
         }
 
@@ -156,7 +156,7 @@ namespace Belvarel.Models
         /// syncs the matching image's cached Orders in State.ImageGroups so the gallery reflects
         /// the change without reloading.
         /// </summary>
-        private async void UpdatePructOrderCount(int newCount)
+        private async void UpdateProductOrderCount(int newCount)
         {
             var orderDbRepository = new OrderDbRepository(BelvarelContext.Instance.DbConnection);
             if (ProductOrderItem != null)
