@@ -59,8 +59,8 @@ namespace Belvarel
 				}
 
 				//reject more than one '+' in input
-				int split = value.Split(new char[] { '+' }).Length - 1;
-				if (split > 1)
+				int plusCount = value.Split(new char[] { '+' }).Length - 1;
+				if (plusCount > 1)
 				{
 					RaisePropertyChanged(() => PhoneInput);
 					return;
