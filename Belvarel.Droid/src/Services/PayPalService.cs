@@ -56,7 +56,7 @@ namespace Belvarel.Droid.Services
             }
         }
 
-        public void DeletePayPayTransactionFile()
+        public void DeletePayPalTransactionFile()
         {
             string filename = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), PAY_PAL_PAYMENT_FILENAME);
 

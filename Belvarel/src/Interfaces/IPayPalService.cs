@@ -14,6 +14,6 @@ namespace Belvarel.Interfaces
         /// <summary>
         /// Removes the transaction file written by SavePayPalTransactionFile.
         /// </summary>
-        void DeletePayPayTransactionFile();
+        void DeletePayPalTransactionFile();
     }
 }
