@@ -413,7 +413,7 @@ namespace Belvarel
                     }
                     else
                     {
-                        order = (response.Data as MyOrder);
+                        order = response.Data as MyOrder;
                         await orderRepository.SaveMyOrder(order);
                         // Cleared once the order is registered, so a retry of Send still carries it.
                         State.PayPalOrderId = null;
@@ -795,7 +795,7 @@ namespace Belvarel
             ProgressIndicator.SetPercentage(99);
 
             ProgressIndicator.IsContinue = true;
-            ProgressIndicator.ContinueAction = new Action(ContinueSending);
+            ProgressIndicator.ContinueAction = ContinueSending;
 
             if (waitForMessageTaskToken != null)
             {
