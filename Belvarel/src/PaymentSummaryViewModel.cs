@@ -345,7 +345,7 @@ namespace Belvarel
                     // example 1700000000_3.jpg, so items handled within the same second differ.
                     if (string.IsNullOrEmpty(orderItem.FileName))
                     {
-                        int unixTimestamp = (int)(DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1))).TotalSeconds;
+                        int unixTimestamp = (int)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
                         var unixTime = unixTimestamp.ToString();
                         orderItem.FileName = unixTime + "_" + orderItem.Id + ".jpg";
                     }
