@@ -324,14 +324,14 @@ namespace Belvarel
                 var attrDetails = await productRepository.GetAttributeDetails();
                 // Holds the inactive attribute details; any id found here is skipped when building
                 // the list.
-                var attrDetailsLookup = attrDetails?.Where(x => !x.IsActive)?.ToList();
+                var inactiveAttrDetails = attrDetails?.Where(x => !x.IsActive)?.ToList();
 
                 if (attributes != null)
                 {
                     var items = new ObservableCollection<AttributeModel>();
                     foreach (var attributeDetailsId in product.AttributeIds)
                     {
-                        if (attrDetailsLookup != null && attrDetailsLookup.Any(x => x.Id == attributeDetailsId))
+                        if (inactiveAttrDetails != null && inactiveAttrDetails.Any(x => x.Id == attributeDetailsId))
                         {
                             continue;
                         }
