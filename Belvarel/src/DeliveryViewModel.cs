@@ -214,16 +214,16 @@ namespace Belvarel
 
         async void LoadDeliveryAddress()
         {
-            var realmDeliveryAddress = await userRepository.GetUserDeliveryAddress();
+            var savedDeliveryAddress = await userRepository.GetUserDeliveryAddress();
 
-            if (realmDeliveryAddress != null)
+            if (savedDeliveryAddress != null)
             {
-                DeliveryAddress.FirstName = realmDeliveryAddress.FirstName;
-                DeliveryAddress.LastName = realmDeliveryAddress.LastName;
-                DeliveryAddress.StreetAddress = realmDeliveryAddress.StreetAddress;
-                DeliveryAddress.ZipCode = realmDeliveryAddress.ZipCode;
-                DeliveryAddress.City = realmDeliveryAddress.City;
-                DeliveryAddress.Country = realmDeliveryAddress.Country;
+                DeliveryAddress.FirstName = savedDeliveryAddress.FirstName;
+                DeliveryAddress.LastName = savedDeliveryAddress.LastName;
+                DeliveryAddress.StreetAddress = savedDeliveryAddress.StreetAddress;
+                DeliveryAddress.ZipCode = savedDeliveryAddress.ZipCode;
+                DeliveryAddress.City = savedDeliveryAddress.City;
+                DeliveryAddress.Country = savedDeliveryAddress.Country;
             }
         }
 
