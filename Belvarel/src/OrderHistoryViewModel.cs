@@ -14,7 +14,7 @@ namespace Belvarel
 {
     public class OrderHistoryViewModel : BelvarelBaseViewModel
     {
-        private IPictureService Picture = Mvx.Resolve<IPictureService>();
+        private IPictureService pictureService = Mvx.Resolve<IPictureService>();
 
         private OrderRepository orderRepository;
         private System.Collections.ObjectModel.ObservableCollection<HistoryOrderItem> ordersHistory;
@@ -128,7 +128,7 @@ namespace Belvarel
             {
                 // Items whose image file no longer exists are skipped and counted; the rest are
                 // still added.
-                if (!Picture.ImageExist(item.ImagePath))
+                if (!pictureService.ImageExist(item.ImagePath))
                 {
                     brokenImages += 1;
                     continue;
