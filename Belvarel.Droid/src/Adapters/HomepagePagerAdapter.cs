@@ -33,7 +33,7 @@ namespace Belvarel.Droid.Adapters
         /// Filled by GetCustomTabView; the indicator methods read these slots, so tab views must
         /// exist before any page is shown.
         /// </summary>
-        private RelativeLayout[] tabBarViews = new RelativeLayout[2];
+        private RelativeLayout[] tabBarViews = new RelativeLayout[count];
 
         public HomepagePagerAdapter(FragmentManager fragmentManager, string[] titles) : base(fragmentManager)
         {
