@@ -83,18 +83,18 @@ namespace Belvarel.Droid.Adapters
             switch (position)
             {
                 case 0:
-                    var publicFragment = fragments.FirstOrDefault(x => x.Position == position)
+                    var allPhotosFragment = fragments.FirstOrDefault(x => x.Position == position)
                         ?.Fragment as AllPhotosSubFragment;
-                    if (publicFragment == null)
+                    if (allPhotosFragment == null)
                     {
-                        publicFragment = new AllPhotosSubFragment
+                        allPhotosFragment = new AllPhotosSubFragment
                         {
                             ViewModel = new AllPhotosSubViewModel()
                         };
 
                         fragments.Add(new FragmentPosition
                         {
-                            Fragment = publicFragment,
+                            Fragment = allPhotosFragment,
                             Position = position
                         });
                     }
@@ -104,25 +104,25 @@ namespace Belvarel.Droid.Adapters
                     SetTabBarIndicatorVisibility(tabBarViews[0], true);
                     SetTabBarIndicatorVisibility(tabBarViews[1], false);
 
-                    return publicFragment;
+                    return allPhotosFragment;
                 case 1:
-                    var privateFragment = fragments.FirstOrDefault(x => x.Position == position)
+                    var foldersFragment = fragments.FirstOrDefault(x => x.Position == position)
                         ?.Fragment as FoldersSubFragment;
-                    if (privateFragment == null)
+                    if (foldersFragment == null)
                     {
-                        privateFragment = new FoldersSubFragment
+                        foldersFragment = new FoldersSubFragment
                         {
                             ViewModel = new FoldersSubViewModel()
                         };
 
                         fragments.Add(new FragmentPosition
                         {
-                            Fragment = privateFragment,
+                            Fragment = foldersFragment,
                             Position = position
                         });
                     }
 
-                    return privateFragment;
+                    return foldersFragment;
                 default:
                     return null;
             }
