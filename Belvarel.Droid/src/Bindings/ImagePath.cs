@@ -54,8 +54,8 @@ namespace Belvarel.Droid.Bindings
                         {
                             // Other images use Picasso's memory cache, since gallery photos are
                             // loaded often.
-                            Java.IO.File file2 = new Java.IO.File(path);
-                            Picasso.Get().Load(file2).Transform(new ScaleTransformation(300, 300)).Into(targetImageView);
+                            Java.IO.File file = new Java.IO.File(path);
+                            Picasso.Get().Load(file).Transform(new ScaleTransformation(300, 300)).Into(targetImageView);
                         }
                     }
                     catch (Exception ex)
