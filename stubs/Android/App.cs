@@ -327,7 +327,7 @@ namespace Android.OS
 {
 	public class Bundle : Java.Lang.Object { }
 	public interface IBinder : IJavaObject { }
-	public enum BuildVersionCodes { }
+	public enum BuildVersionCodes { Honeycomb = 11, O = 26 }
 
 	public static class Build
 	{

@@ -45,7 +45,7 @@ namespace Belvarel.Droid.Utils
                 intent.PutExtra(PromotionActivity.InvokedOnStartExtraKey, false);
             }
 
-            if ((int)Build.VERSION.SdkInt < 11)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Honeycomb)
             {
                 Notification notification = new Notification(Resource.Drawable.notification_icon_logo_light, title);
                 notification.Flags |= NotificationFlags.AutoCancel;
@@ -56,7 +56,7 @@ namespace Belvarel.Droid.Utils
 
             // notification builder
             Notification.Builder builder;
-            if ((int)Build.VERSION.SdkInt < 26)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.O)
             {
                 builder = new Notification.Builder(this);
             }
