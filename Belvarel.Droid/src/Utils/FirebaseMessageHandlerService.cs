@@ -70,8 +70,7 @@ namespace Belvarel.Droid.Utils
             builder.SetContentTitle(title);
             builder.SetContentText(desc);
 
-            Notification notif_ = builder.Build();
-            manager.Notify(0, notif_);
+            manager.Notify(0, builder.Build());
         }
 
         private void OnCancel()
