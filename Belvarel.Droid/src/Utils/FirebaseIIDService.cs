@@ -22,10 +22,10 @@ namespace Belvarel.Droid.Utils
 
         void SendRegistrationToServer(string token)
         {
-            INotificationHub adb = MvvmCross.Mvx.Resolve<INotificationHub>();
+            INotificationHub notificationHub = MvvmCross.Mvx.Resolve<INotificationHub>();
             var vs = MvvmCross.Mvx.Resolve<ViewState>();
             if (vs.Photographer != null)
-                adb.RegisterAzureNotificationHub(vs.Photographer.Token);
+                notificationHub.RegisterAzureNotificationHub(vs.Photographer.Token);
         }
     }
 }
