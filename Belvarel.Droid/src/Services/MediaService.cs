@@ -166,12 +166,12 @@ namespace Belvarel.Droid.Services
 
         public void TerminateApp()
         {
-            var mainActivity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>();
-            if (mainActivity != null)
+            var topActivity = Mvx.Resolve<IMvxAndroidCurrentTopActivity>();
+            if (topActivity != null)
             {
                 // Closes this activity and those beneath it in the task before the process is
                 // ended; when no top activity is found, nothing happens.
-                mainActivity.Activity.FinishAffinity();
+                topActivity.Activity.FinishAffinity();
                 Java.Lang.JavaSystem.Exit(0);
             }
         }
