@@ -50,7 +50,7 @@ namespace Belvarel.Droid.Events
             {
                 // Enter is acted on only inside MainActivity, and the keyboard is hidden only when
                 // ParentLayout is set to take the focus.
-                if (e.KeyCode == Android.Views.Keycode.Enter && Activity as MainActivity != null)
+                if (e.KeyCode == Android.Views.Keycode.Enter && Activity is MainActivity)
                 {
                     (sender as EditText).ClearFocus();
 
@@ -79,7 +79,7 @@ namespace Belvarel.Droid.Events
             {
                 int cursorPosition = this.phoneNumber.SelectionStart;
 
-                List<char> charsFromText = e.Text.ToList<char>();
+                List<char> charsFromText = e.Text.ToList();
                 if(cursorPosition - 1 > charsFromText.Count)
                     return;
 
