@@ -54,9 +54,7 @@ namespace Belvarel.Droid
             options.InJustDecodeBounds = false;
 
             var bitmap = BitmapFactory.DecodeFile(pathName, options);
-            var rotatedBitmap = RotateIfNeeded(pathName, bitmap);
-
-            return rotatedBitmap;
+            return RotateIfNeeded(pathName, bitmap);
         }
 
         /// <summary>

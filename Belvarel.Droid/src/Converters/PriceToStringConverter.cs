@@ -13,11 +13,9 @@ namespace Belvarel.Droid.Converters
         {
             // The invariant culture always uses a point for the decimal mark, whatever the device
             // locale.
-            var result = string.Format("{0} {1}",
+            return string.Format("{0} {1}",
                 value.ToString("F2", CultureInfo.InvariantCulture),
                 "€");
-
-            return result;
         }
     }
 }
