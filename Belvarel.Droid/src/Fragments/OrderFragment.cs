@@ -47,9 +47,9 @@ namespace Belvarel.Droid.Fragments
             
             // Slides the delete bar down by 500, then slides the normal bar up from 500 to 0; each
             // step lasts 200 ms, so the switch takes about 400 ms.
-            var alpha = ObjectAnimator.OfFloat(delateLayout, "y", 0f, 500f);
-            alpha.SetDuration(200);
-            alpha.AddListener(new Listener(() => { },
+            var slideOut = ObjectAnimator.OfFloat(delateLayout, "y", 0f, 500f);
+            slideOut.SetDuration(200);
+            slideOut.AddListener(new Listener(() => { },
                 () =>
                 {
                     // The normal bar stays invisible until its own animation starts, so it does
@@ -57,16 +57,16 @@ namespace Belvarel.Droid.Fragments
                     normalLayout.Visibility = ViewStates.Invisible;
                     delateLayout.Visibility = ViewStates.Gone;
 
-                    var alpha2 = ObjectAnimator.OfFloat(normalLayout, "y", 500f, 0f);
-                    alpha2.SetDuration(200);
-                    alpha2.AddListener(new Listener(
+                    var slideIn = ObjectAnimator.OfFloat(normalLayout, "y", 500f, 0f);
+                    slideIn.SetDuration(200);
+                    slideIn.AddListener(new Listener(
                             () => { normalLayout.Visibility = ViewStates.Visible; },
                             () => { })
                     );
-                    alpha2.Start();
+                    slideIn.Start();
                 }));
 
-            alpha.Start();
+            slideOut.Start();
 
             // Checkbox state is updated right away, without waiting for the animations to finish.
             CurrentViewModel.ShowCheckBoxs(false);
@@ -85,24 +85,24 @@ namespace Belvarel.Droid.Fragments
             var delateLayout = root.FindViewById<View>(Resource.Id.navbarOrdersDelete);
 
             // Mirror of ShowNormalBar with the two bars swapped.
-            var alpha = ObjectAnimator.OfFloat(normalLayout, "y", 0f, 500f);
-            alpha.SetDuration(200);
-            alpha.AddListener(new Listener(() => { },
+            var slideOut = ObjectAnimator.OfFloat(normalLayout, "y", 0f, 500f);
+            slideOut.SetDuration(200);
+            slideOut.AddListener(new Listener(() => { },
                 () =>
                 {
                     delateLayout.Visibility = ViewStates.Invisible;
                     normalLayout.Visibility = ViewStates.Gone;
 
-                    var alpha2 = ObjectAnimator.OfFloat(delateLayout, "y", 500f, 0f);
-                    alpha2.SetDuration(200);
-                    alpha2.AddListener(new Listener(
+                    var slideIn = ObjectAnimator.OfFloat(delateLayout, "y", 500f, 0f);
+                    slideIn.SetDuration(200);
+                    slideIn.AddListener(new Listener(
                             () => { delateLayout.Visibility = ViewStates.Visible; },
                             () => { })
                     );
-                    alpha2.Start();
+                    slideIn.Start();
                 }));
 
-            alpha.Start();
+            slideOut.Start();
 
             CurrentViewModel.ShowCheckBoxs(true);
             CurrentViewModel.RefreshView();

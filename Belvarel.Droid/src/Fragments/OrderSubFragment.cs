@@ -60,9 +60,9 @@ namespace Belvarel.Droid.Fragments
 
             // Step one slides the delete bar down 500 px; the normal bar only comes back in the
             // end callback, so the two bars never move at the same time.
-            var normalAnimation = Android.Animation.ObjectAnimator.OfFloat(delateView, "y", 0, 500);
-            normalAnimation.SetDuration(200);
-            normalAnimation.AddListener(new Utils.Listener(
+            var slideOut = Android.Animation.ObjectAnimator.OfFloat(delateView, "y", 0, 500);
+            slideOut.SetDuration(200);
+            slideOut.AddListener(new Utils.Listener(
                 () =>
                 {
                     // Start
@@ -77,9 +77,9 @@ namespace Belvarel.Droid.Fragments
 
                     // Step two slides the normal bar up from 500 to 0; it is shown at animation
                     // start so it never flashes at its old position.
-                    var normalAnimation2 = Android.Animation.ObjectAnimator.OfFloat(normalView, "y", 500, 0);
-                    normalAnimation2.SetDuration(200);
-                    normalAnimation2.AddListener(new Utils.Listener(
+                    var slideIn = Android.Animation.ObjectAnimator.OfFloat(normalView, "y", 500, 0);
+                    slideIn.SetDuration(200);
+                    slideIn.AddListener(new Utils.Listener(
                         () =>
                         {
                             // Start
@@ -92,10 +92,10 @@ namespace Belvarel.Droid.Fragments
 
                         }
                     ));
-                    normalAnimation2.Start();
+                    slideIn.Start();
                 }
             ));
-            normalAnimation.Start();
+            slideOut.Start();
             // The checkbox and refresh calls run at once, without waiting for the 400 ms two-step
             // animation.
             CurrentViewModel.ShowCheckBoxs(false);
@@ -119,9 +119,9 @@ namespace Belvarel.Droid.Fragments
 
             // The normal bar slides out first and the delete bar slides in only after it, 200 ms
             // each.
-            var normalAnimation = Android.Animation.ObjectAnimator.OfFloat(normalView, "y", 0, 500);
-            normalAnimation.SetDuration(200);
-            normalAnimation.AddListener(new Utils.Listener(
+            var slideOut = Android.Animation.ObjectAnimator.OfFloat(normalView, "y", 0, 500);
+            slideOut.SetDuration(200);
+            slideOut.AddListener(new Utils.Listener(
                 () =>
                 {
                     // Start
@@ -133,9 +133,9 @@ namespace Belvarel.Droid.Fragments
                     delateView.Visibility = ViewStates.Invisible;
                     normalView.Visibility = ViewStates.Gone;
 
-                    var normalAnimation2 = Android.Animation.ObjectAnimator.OfFloat(delateView, "y", 500, 0);
-                    normalAnimation2.SetDuration(200);
-                    normalAnimation2.AddListener(new Utils.Listener(
+                    var slideIn = Android.Animation.ObjectAnimator.OfFloat(delateView, "y", 500, 0);
+                    slideIn.SetDuration(200);
+                    slideIn.AddListener(new Utils.Listener(
                         () =>
                         {
                             // Start
@@ -148,10 +148,10 @@ namespace Belvarel.Droid.Fragments
 
                         }
                         ));
-                    normalAnimation2.Start();
+                    slideIn.Start();
                 }
             ));
-            normalAnimation.Start();
+            slideOut.Start();
             // Turns on the selection checkboxes, so items can be picked for deletion.
             CurrentViewModel.ShowCheckBoxs(true);
             CurrentViewModel.RefreshView();
