@@ -220,18 +220,18 @@ namespace Belvarel.Droid.Controls
             {
                 if (progressDialog != null)
                 {
-                    var dialogFrameLayout = progressDialog.FindViewById<TextView>(Resource.Id.mvx_progress_indicator_dialog_FrameLayout_FileName);
-                    if (dialogFrameLayout != null)
+                    var fileNameTextView = progressDialog.FindViewById<TextView>(Resource.Id.mvx_progress_indicator_dialog_FrameLayout_FileName);
+                    if (fileNameTextView != null)
                     {
                         // A blank name hides the label as Invisible, not Gone, so it still holds
                         // its layout space.
                         if (!string.IsNullOrWhiteSpace(value))
                         {
-                            dialogFrameLayout.Text = value;
-                            dialogFrameLayout.Visibility = ViewStates.Visible;
+                            fileNameTextView.Text = value;
+                            fileNameTextView.Visibility = ViewStates.Visible;
 
                             //prilagodavanje kruga ukoliko se prikazuje FileName
-                            LinearLayout dialogFrameLayoutParent = progressDialog.FindViewById<LinearLayout>(Resource.Id.mvx_progress_indicator_dialog_LinearLayout_DialogContent);
+                            LinearLayout dialogContent = progressDialog.FindViewById<LinearLayout>(Resource.Id.mvx_progress_indicator_dialog_LinearLayout_DialogContent);
 
 
                             // The margins are in pixels and are not undone when the name is later
@@ -239,11 +239,11 @@ namespace Belvarel.Droid.Controls
                             LinearLayout.LayoutParams LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                             LayoutParameters.RightMargin = 20;
                             LayoutParameters.LeftMargin = 20;
-                            dialogFrameLayoutParent.LayoutParameters = LayoutParameters;
+                            dialogContent.LayoutParameters = LayoutParameters;
                         }
                         else
                         {
-                            dialogFrameLayout.Visibility = ViewStates.Invisible;
+                            fileNameTextView.Visibility = ViewStates.Invisible;
                         }
                     }
                 }
@@ -257,15 +257,15 @@ namespace Belvarel.Droid.Controls
             {
                 if (progressDialog != null)
                 {
-                    var dialogFrameLayout = progressDialog.FindViewById<ImageButton>(Resource.Id.mvx_progress_indicator_dialog_ImageButton_Cancel);
-                    if (dialogFrameLayout != null)
+                    var cancelButton = progressDialog.FindViewById<ImageButton>(Resource.Id.mvx_progress_indicator_dialog_ImageButton_Cancel);
+                    if (cancelButton != null)
                     {
                         // The command is stored only if the button exists. Removing the handler
                         // before adding it keeps repeated sets from running the command more than
                         // once per click.
                         cancelCommand = value;
-                        dialogFrameLayout.Click -= CancelButton_Click;
-                        dialogFrameLayout.Click += CancelButton_Click;
+                        cancelButton.Click -= CancelButton_Click;
+                        cancelButton.Click += CancelButton_Click;
                     }
                 }
             }
@@ -278,12 +278,12 @@ namespace Belvarel.Droid.Controls
             {
                 if (progressDialog != null)
                 {
-                    var dialogFrameLayout = progressDialog.FindViewById<ImageButton>(Resource.Id.mvx_progress_indicator_dialog_ImageButton_Continue);
-                    if (dialogFrameLayout != null)
+                    var continueButton = progressDialog.FindViewById<ImageButton>(Resource.Id.mvx_progress_indicator_dialog_ImageButton_Continue);
+                    if (continueButton != null)
                     {
                         continueCommand = value;
-                        dialogFrameLayout.Click -= ContinueButton_Click;
-                        dialogFrameLayout.Click += ContinueButton_Click;
+                        continueButton.Click -= ContinueButton_Click;
+                        continueButton.Click += ContinueButton_Click;
                     }
                 }
             }
