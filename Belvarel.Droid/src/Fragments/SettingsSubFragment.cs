@@ -25,7 +25,7 @@ namespace Belvarel.Droid.Fragments
             var view = this.BindingInflate(Resource.Layout.fragment_settings, null);
 
             // find controls
-            LinearLayout mainFrameLayout = (LinearLayout)view.FindViewById(Resource.Id.mainLayout);
+            LinearLayout mainLayout = (LinearLayout)view.FindViewById(Resource.Id.mainLayout);
             phoneNumber = (EditText)view.FindViewById(Resource.Id.phone_number);
             EditText name = (EditText)view.FindViewById(Resource.Id.name);
             TextView version = (TextView)view.FindViewById(Resource.Id.version);
@@ -45,20 +45,20 @@ namespace Belvarel.Droid.Fragments
             PhoneFormatter formatter = new PhoneFormatter(phoneNumber);
             // The formatter gets the parent layout and the activity, which it needs for its focus
             // and keyboard handling.
-            formatter.ParentLayout = mainFrameLayout;
+            formatter.ParentLayout = mainLayout;
 
             if (Activity != null)
                 formatter.Activity = Activity as Activities.MainActivity;
 
             // A touch anywhere on the layout takes focus off both text fields and hides the
             // keyboard, so edits end there.
-            mainFrameLayout.Touch += (s, e) =>
+            mainLayout.Touch += (s, e) =>
             {
                 // hide keyboard on touch
                 phoneNumber.ClearFocus();
                 name.ClearFocus();
 
-                mainFrameLayout.RequestFocus();
+                mainLayout.RequestFocus();
 
                 if (Activity != null)
                     ((MainActivity)Activity).HideKeyboard();
